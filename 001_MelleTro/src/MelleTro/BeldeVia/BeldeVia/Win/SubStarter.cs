@@ -1,0 +1,87 @@
+using System;
+using System.Windows.Forms;
+
+using UFIDA.U8.HR.Win.Common;
+using UFIDA.U8.HR.Framework.Biz;
+using UFIDA.U8.HR.BeldeVia.Biz;
+using UFIDA.U8.HR.Framework.DbAccess;
+
+namespace UFIDA.U8.HR.BeldeVia.Win
+{
+	/// <summary>
+	/// 菜单功能入口
+	/// </summary>
+	public class SubStarter
+	{
+        public void CallMenu(WinContext wct, string cMenuId, ref BaseControl _control, 
+                Permission per)
+        {
+            BeldeViaLocalPara.GetLocalPara();
+            if (_control != null)
+            {
+                BeldeViaBaseQuery.IniPswd(_control.WinContext.UserSession);
+                BeldeViaBaseQuery.IniMaxTMSealDate(_control.WinContext.UserSession);
+
+            }
+            else
+            {
+                _control = new BeldeViaDeviceManageFrm(wct);
+                BeldeViaBaseQuery.IniPswd(_control.WinContext.UserSession);
+                BeldeViaBaseQuery.IniMaxTMSealDate(_control.WinContext.UserSession);
+                _control = null;
+            }
+            BeldeViaBaseQuery BaseQuery = new BeldeViaBaseQuery(per.UserSession);
+            if (BaseQuery.GetCardNoLen() == 0)
+            {
+                if (cMenuId.Trim().ToUpper() != "TM0601")
+                {
+                    MessageBoxEx.Show(global::U8.HR.PR.MultiLan.MngMultiLan.LoadID(
+                        "U8.HR.TM.Win.BeldeVia.Win.U890.0001"));
+                    per.Realease(cMenuId.Trim().ToUpper() + "01");
+                    _control = null;
+                    return;
+                }
+            }
+            switch (cMenuId.Trim().ToUpper())
+            {
+                case "TM0601":
+
+                    BeldeViaParaSetFrm BeldeViarfrm = new BeldeViaParaSetFrm(wct);
+                    BeldeViarfrm.Permission = per;
+                    BeldeViarfrm.ShowDialog();
+                    _control = null;
+                    break;
+                case "TM0602":
+                    BeldeViaCardConfigFrm BeldeViaDFrm = new BeldeViaCardConfigFrm(wct);
+                    BeldeViaDFrm.Permission = per;
+                    BeldeViaDFrm.ShowDialog();
+                    _control = null;
+                    break;
+               case "TM0603":
+                     _control = new BeldeViaDeviceManageFrm(wct);
+                     
+                    break;
+                case "TM0604":
+                    BeldeViaDeviceOpearateFrm BeldeViaefrm = new BeldeViaDeviceOpearateFrm(wct, per);
+                    BeldeViaefrm.Permission = per;
+                    BeldeViaefrm.ShowDialog();
+                    _control = null;
+                    break;
+                case "TM0701":
+                    _control = new BeldeViaPersonCardDealFrm(wct);
+                    break;
+                case "TM0702":
+                    BeldeViaReadCardInfoFrm BeldeViafrm = new BeldeViaReadCardInfoFrm(wct);
+                    BeldeViafrm.Permission = per;
+                    BeldeViafrm.ShowDialog();
+                    _control = null;
+                    break;
+                default:
+                    _control = null;
+                    break;
+            }
+            
+
+        }
+    }
+}
