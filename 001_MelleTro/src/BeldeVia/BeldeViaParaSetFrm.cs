@@ -18,7 +18,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 {
     public class BeldeViaParaSetFrm : BaseForm
     {
-        BeldeViaBaseQuery _BeldeViaBaseQuery;
+        EastRiverBaseQuery _BeldeViaBaseQuery;
         string m_strTemp;
 
         private System.Windows.Forms.Button btnOK;
@@ -43,7 +43,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             : base(wtx)
         {
             InitializeComponent();
-            _BeldeViaBaseQuery = new BeldeViaBaseQuery(base.WinContext.UserSession);
+            _BeldeViaBaseQuery = new EastRiverBaseQuery(base.WinContext.UserSession);
             if (_BeldeViaBaseQuery.GetIsID())
                 isID.Checked = true;
             else
@@ -76,7 +76,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             bool i_alter = true;
             string s_CardAndPerson = "";
 
-            BeldeViaBaseQuery eToP = new BeldeViaBaseQuery(base.WinContext.UserSession);
+            EastRiverBaseQuery eToP = new EastRiverBaseQuery(base.WinContext.UserSession);
             DataTable dt = eToP.GetErrCardAndPerson(Convert.ToInt32(cmbCardNoLen.Text));
             if (dt.Rows.Count > 0)
             {
@@ -198,7 +198,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             cmbCardNoLen.Enabled = false;
             chkUseOneCard.Enabled = false;
 
-            BeldeViaBaseQuery eToP = new BeldeViaBaseQuery(base.WinContext.UserSession);
+            EastRiverBaseQuery eToP = new EastRiverBaseQuery(base.WinContext.UserSession);
 
             bool m_isID = eToP.GetIsID();
 
@@ -233,7 +233,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         {
             if (e.KeyCode.ToString().ToLower() == "f1")
             {
-                HelpContext.ShowHelp(this, UFIDA.U8.HR.BeldeVia.Biz.TMFunction.BeldeViaParaSet);
+                HelpContext.ShowHelp(this, TMFunction.EastRiverParaSet);
             }
         }
 
@@ -283,7 +283,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 
             string s_CardAndPerson = "";
 
-            BeldeViaBaseQuery eToP = new BeldeViaBaseQuery(base.WinContext.UserSession);
+            EastRiverBaseQuery eToP = new EastRiverBaseQuery(base.WinContext.UserSession);
             DataTable dt = eToP.GetErrCardAndPerson(Convert.ToInt32(cmbCardNoLen.Text));
             if (dt.Rows.Count > 0)
             {
@@ -322,7 +322,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 cmbCardNoLen.Items.Add("6");
                 cmbCardNoLen.Items.Add("7");
 
-                BeldeViaBaseQuery eToP = new BeldeViaBaseQuery(base.WinContext.UserSession);
+                EastRiverBaseQuery eToP = new EastRiverBaseQuery(base.WinContext.UserSession);
 
                 int i_CardNoLen = eToP.GetCardNoLen();
                 if (i_CardNoLen >= 1 && i_CardNoLen <= 7)

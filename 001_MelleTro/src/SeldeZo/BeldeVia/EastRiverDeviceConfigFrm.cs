@@ -7,7 +7,7 @@ using UFIDA.U8.HR.Framework.Entity;
 using UFIDA.U8.HR.Win.Common;
 using UFIDA.U8.HR.Framework.EM;
 using UFIDA.U8.HR.BeldeVia.Biz;
-using U8EastRiver.DLLinterface;
+using U8BeldeVia.DLLinterface;
 using UFIDA.U8.HR.Framework.DbAccess;
 using UFIDA.U8.HR.Framework.WinControls;
 using System.Management;
@@ -230,7 +230,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             if (e.KeyCode.ToString().ToLower() == "f1")
             {
 
-                UFIDA.U8.HR.Win.Common.HelpContext.ShowHelp(this, UFIDA.U8.HR.Framework.EM.TMFunction.EastRiverDeviceManage);
+                HelpContext.ShowHelp(this, TMFunction.EastRiverDeviceManage);
             }
         }
 

@@ -32,7 +32,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         private TextBox tbJobNumber;
         private Label label5;
         string m_strTemp;
-        private BeldeViaPerson _person;
+        private EastRiverPerson _person;
 
         protected override void Dispose(bool disposing)
         {
@@ -265,9 +265,9 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         #region 构造函数
         public BeldeViaReadCardInfoFrm(WinContext wtx) : base(wtx)
         {
-            _person = new BeldeViaPerson(WinContext.UserSession);
+            _person = new EastRiverPerson(WinContext.UserSession);
             InitializeComponent();
-            BeldeViaBaseQuery eastBaseQuery = new BeldeViaBaseQuery(WinContext.UserSession);
+            EastRiverBaseQuery eastBaseQuery = new EastRiverBaseQuery(WinContext.UserSession);
             CardNoLen = eastBaseQuery.GetCardNoLen();
         }
         #endregion
@@ -420,7 +420,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         {
             if (e.KeyCode.ToString().ToLower() == "f1")
             {
-                HelpContext.ShowHelp(this, TMFunction.BeldeViaReadCardInfo);
+                HelpContext.ShowHelp(this, TMFunction.EastRiverReadCardInfo);
             }
         }
         #endregion

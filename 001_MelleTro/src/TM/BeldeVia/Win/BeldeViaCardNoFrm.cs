@@ -8,7 +8,6 @@ using UFIDA.U8.HR.Win.Common;
 using U8BeldeVia.DLLinterface;
 using U8.HR.PR.MultiLan;
 using U8BeldeVia.Commshare;
-using HRMsg;
 
 
 namespace UFIDA.U8.HR.BeldeVia.Win
@@ -18,14 +17,14 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         //注：本窗口确认IC卡发卡界面
 
 
-        private BeldeViaPerson _person;
+        private EastRiverPerson _person;
         private hr_hi_person _currentPerson;
         private string _title;
         private string m_strTemp;
 
         int CardNoLen = 0;//卡号长度
 
-        public BeldeViaCardNoFrm(WinContext wtx, ref BeldeViaPerson _per, ref hr_hi_person _son, string _Title)
+        public BeldeViaCardNoFrm(WinContext wtx, ref EastRiverPerson _per, ref hr_hi_person _son, string _Title)
             : base(wtx)
         {
             InitializeComponent();
@@ -34,7 +33,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             _title = _Title;
 
             //卡号长度
-            BeldeViaBaseQuery CardM = new BeldeViaBaseQuery(WinContext.UserSession);
+            EastRiverBaseQuery CardM = new EastRiverBaseQuery(WinContext.UserSession);
             CardNoLen = CardM.GetCardNoLen();
             tbCard.MaxLength = CardNoLen;
 
@@ -235,7 +234,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 
             if (e.KeyCode.ToString().ToLower() == "f1")
             {
-                UFIDA.U8.HR.Win.Common.HelpContext.ShowHelp(this, TMFunction.BeldeViaPersonCardDeal);
+                HelpContext.ShowHelp(this, TMFunction.EastRiverPersonCardDeal);
             }
         }
 

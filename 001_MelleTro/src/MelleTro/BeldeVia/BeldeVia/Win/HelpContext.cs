@@ -29,23 +29,23 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             string sMapID = "";
             switch (tmfunction)
             {
-                case TMFunction.BeldeViaParaSet:
+                case TMFunction.EastRiverParaSet:
                     sMapID = "40000510";
                     break;
-                case TMFunction.BeldeViaCardConfig:
+                case TMFunction.EastRiverCardConfig:
                     sMapID = "40000520";
                     break;
-                case TMFunction.BeldeViaDeviceManage:
+                case TMFunction.EastRiverDeviceManage:
                     sMapID = "40000530";
                     break;
-                case TMFunction.BeldeViaDeviceOpearate:
+                case TMFunction.EastRiverDeviceOpearate:
                     sMapID = "40000540";
                     break;
                 // 人员卡管理
-                case TMFunction.BeldeViaPersonCardDeal:
+                case TMFunction.EastRiverPersonCardDeal:
                     sMapID = "40000610";
                     break;
-                case TMFunction.BeldeViaReadCardInfo:
+                case TMFunction.EastRiverReadCardInfo:
                     sMapID = "40000620";
                     break;
             }

@@ -16,21 +16,21 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         public void CallMenu(WinContext wct, string cMenuId, ref BaseControl _control, 
                 Permission per)
         {
-            BeldeViaLocalPara.GetLocalPara();
+            EastRiverLocalPara.GetLocalPara();
             if (_control != null)
             {
-                BeldeViaBaseQuery.IniPswd(_control.WinContext.UserSession);
-                BeldeViaBaseQuery.IniMaxTMSealDate(_control.WinContext.UserSession);
+                EastRiverBaseQuery.IniPswd(_control.WinContext.UserSession);
+                EastRiverBaseQuery.IniMaxTMSealDate(_control.WinContext.UserSession);
 
             }
             else
             {
-                _control = new BeldeViaDeviceManageFrm(wct);
-                BeldeViaBaseQuery.IniPswd(_control.WinContext.UserSession);
-                BeldeViaBaseQuery.IniMaxTMSealDate(_control.WinContext.UserSession);
+                _control = new EastRiverDeviceManageFrm(wct);
+                EastRiverBaseQuery.IniPswd(_control.WinContext.UserSession);
+                EastRiverBaseQuery.IniMaxTMSealDate(_control.WinContext.UserSession);
                 _control = null;
             }
-            BeldeViaBaseQuery BaseQuery = new BeldeViaBaseQuery(per.UserSession);
+            EastRiverBaseQuery BaseQuery = new EastRiverBaseQuery(per.UserSession);
             if (BaseQuery.GetCardNoLen() == 0)
             {
                 if (cMenuId.Trim().ToUpper() != "TM0601")
@@ -52,13 +52,13 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     _control = null;
                     break;
                 case "TM0602":
-                    BeldeViaCardConfigFrm BeldeViaDFrm = new BeldeViaCardConfigFrm(wct);
+                    EastRiverCardConfigFrm BeldeViaDFrm = new EastRiverCardConfigFrm(wct);
                     BeldeViaDFrm.Permission = per;
                     BeldeViaDFrm.ShowDialog();
                     _control = null;
                     break;
                case "TM0603":
-                     _control = new BeldeViaDeviceManageFrm(wct);
+                     _control = new EastRiverDeviceManageFrm(wct);
                      
                     break;
                 case "TM0604":

@@ -34,12 +34,12 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         public BeldeViaPersonCardDealFrm(WinContext wtx )
             : base(wtx)
         {
-            _person = new BeldeViaPerson(base.WinContext.UserSession);
+            _person = new EastRiverPerson(base.WinContext.UserSession);
             _colset = new UFIDA.U8.HR.TM.Win.ColumnSetting((base.WinContext.U8Login as U8Login.clsLogin).UfDbName,
                 (base.WinContext.U8Login as U8Login.clsLogin).cUserId, base.WinContext.UserSession.Language, "hr_tm_BeldeViaPerson");
             _colset.ColumnWidthHasChanged += new TM.Win.ColumnWidthChangedEvent(_colset_ColumnWidthHasChanged);
             InitializeComponent();
-            BeldeViaBaseQuery erByBiz = new BeldeViaBaseQuery(base.WinContext.UserSession);
+            EastRiverBaseQuery erByBiz = new EastRiverBaseQuery(base.WinContext.UserSession);
             this.CardNoLen = erByBiz.GetCardNoLen();
         }
 
@@ -240,7 +240,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 
         private void SetLayout()
         {
-            BeldeViaBaseQuery erBase = new BeldeViaBaseQuery(base.WinContext.UserSession);
+            EastRiverBaseQuery erBase = new EastRiverBaseQuery(base.WinContext.UserSession);
             bool flag = !erBase.GetUseOneCard();
             this.VoucherActionExs[0].IsEnabled = true;
             this.VoucherActionExs[1].IsEnabled = true;
@@ -452,7 +452,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 
         private void Help()
         {          
-            HelpContext.ShowHelp(this, TMFunction.BeldeViaPersonCardDeal);
+            HelpContext.ShowHelp(this, TMFunction.EastRiverPersonCardDeal);
         }        
         #endregion 
 
@@ -510,7 +510,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         }
 
         private ArrayList Persons;
-        private UFIDA.U8.HR.BeldeVia.Biz.BeldeViaPerson _person;
+        private UFIDA.U8.HR.BeldeVia.Biz.EastRiverPerson _person;
         private UFIDA.U8.HR.TM.Win.ColumnSetting _colset;
 
         /// <summary>

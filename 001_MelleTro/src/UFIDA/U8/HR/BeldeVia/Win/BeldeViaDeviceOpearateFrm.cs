@@ -15,7 +15,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
     {
         private  List<U8BeldeVia.DLLinterface.DeviceOperateInterface> currDeviceList = new List<U8BeldeVia.DLLinterface.DeviceOperateInterface>(); //当前所选设备列表
         private Permission _currPermission;
-        private BeldeViaDevice _Device;
+        private EastRiverDevice _Device;
         ArrayList Devices;
         string m_strTemp ;
         #region "方法"
@@ -23,7 +23,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             : base(wtx)
         {
             InitializeComponent();
-            _Device = new BeldeViaDevice(base.WinContext.UserSession);
+            _Device = new EastRiverDevice(base.WinContext.UserSession);
             _currPermission = _pss;
             LoadData();
         }
@@ -31,7 +31,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         private void LoadData()
         {
             //只显示连接方式为U盘的设备，以及网络计算机为本机的COM口连接设备
-            string strWhere = " connectType='1' or (connectType='0' and isnull(computerid,'') ='"+BeldeViaLocalPara.LocalMacAddress.ToString().Trim().Replace("'", "''")+"') ";
+            string strWhere = " connectType='1' or (connectType='0' and isnull(computerid,'') ='"+EastRiverLocalPara.LocalMacAddress.ToString().Trim().Replace("'", "''")+"') ";
             Devices = _Device.GetDatas(strWhere, 1000, 1);
             if(Devices!=null&&Devices.Count>0)
             {
@@ -94,7 +94,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 for (int i = 0; i < iRow; i++)
                 {
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = BeldeViaDevice.GetDeviceFromHr_TM_Device(C);
+                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
                     if (Dilist != null)
                     {
                         currDeviceList.Add(Dilist);
@@ -160,7 +160,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 for (int i = 0; i < iRow; i++)
                 {
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = BeldeViaDevice.GetDeviceFromHr_TM_Device(C);
+                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
                     if (Dilist != null)
                     {
                         m_strTemp = global::U8.HR.PR.MultiLan.MngMultiLan.LoadID("U8.HR.TM.BeldeVia.BeldeViaDeviceOpearateFrm.290");
@@ -222,7 +222,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 {
                     
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = BeldeViaDevice.GetDeviceFromHr_TM_Device(C);
+                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
 
                     if (Dilist != null)
                     {
@@ -287,7 +287,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 {
                     
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = BeldeViaDevice.GetDeviceFromHr_TM_Device(C);
+                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
 
                     if (Dilist != null)
                     {
@@ -350,7 +350,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 for (int i = 0; i < iRow; i++)
                 {
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = BeldeViaDevice.GetDeviceFromHr_TM_Device(C);
+                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
 
                     if (Dilist != null)
                     {
@@ -427,7 +427,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         {
             if (e.KeyCode.ToString().ToLower()=="f1")
             {
-                HelpContext.ShowHelp(this, TMFunction.BeldeViaDeviceOpearate);
+                HelpContext.ShowHelp(this, TMFunction.EastRiverDeviceOpearate);
             }
         }
 
@@ -512,7 +512,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             this.dGview.AutoGenerateColumns = false;  //关闭自动加载列机制:必须设置否则无法使数据绑定
             this.dGview.BackgroundColor = this.WinContext.WinStyle.BackColor;
 
-            BeldeViaBaseQuery beldeViaBaseQuery = new BeldeViaBaseQuery(this.WinContext.UserSession);
+            EastRiverBaseQuery beldeViaBaseQuery = new EastRiverBaseQuery(this.WinContext.UserSession);
             if (beldeViaBaseQuery.GetIsID())
             {
                 this.tbRegWhiteCard.Enabled = true;
@@ -527,7 +527,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         {
             if (Permission.Apply("TM060460"))
             {
-                BeldeViaRegWhiteCard beldeViaRegWhiteCard = new BeldeViaRegWhiteCard(_currPermission);
+                EastRiverRegWhiteCard beldeViaRegWhiteCard = new EastRiverRegWhiteCard(_currPermission);
                 beldeViaRegWhiteCard.ShowDialog();
 
                 Console.Beep();

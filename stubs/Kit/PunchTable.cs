@@ -1,0 +1,53 @@
+// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// (Stubs.Settings DeviceFolder). Where the collected punches go: the table hr_tm_OriginalCardRecord.
+using System;
+using System.Globalization;
+using U8BeldeVia.Commshare;
+using UFIDA.U8.HR.Framework.DbAccess;
+
+namespace U8BeldeVia.RfidSystem.WorkFlow
+{
+    internal class PunchTable
+    {
+        private readonly DbSession _db = new DbSession();
+        private readonly DateTime? _sealDate;
+
+        public PunchTable()
+        {
+            _db.Exec("create table if not exists hr_tm_OriginalCardRecord (vCardNo nvarchar(20), dCardDate datetime, cCardTime nvarchar(8), deviceno nvarchar(10))");
+            DateTime d;
+            string seal = (PubShareInfo.MaxTMSealDate ?? "").Trim();
+            if (DateTime.TryParse(seal, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
+                || DateTime.TryParse(seal, out d))
+                _sealDate = d.Date;
+        }
+
+        /// <summary>
+        /// The time of a punch written "yyyy-MM-dd HH:mm:ss", or null when it is not
+        /// </summary>
+        public static DateTime? ParseTime(string text)
+        {
+            DateTime t;
+            if (DateTime.TryParseExact((text ?? "").Trim(), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out t))
+                return t;
+            return null;
+        }
+
+        /// <summary>
+        /// Saves one punch; false when its date is on or before the latest sealed date (not saved)
+        /// </summary>
+        public bool Save(string cardno, DateTime time, string deviceno)
+        {
+            if (_sealDate.HasValue && time.Date <= _sealDate.Value)
+                return false;
+            _db.Exec(string.Format("insert into hr_tm_OriginalCardRecord (vCardNo, dCardDate, cCardTime, deviceno) values ('{0}', '{1}', '{2}', '{3}')",
+                Sql(cardno), time.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), time.ToString("HH:mm:ss", CultureInfo.InvariantCulture), Sql(deviceno)));
+            return true;
+        }
+
+        private static string Sql(string s)
+        {
+            return (s ?? "").Trim().Replace("'", "''");
+        }
+    }
+}
