@@ -33,7 +33,7 @@ insert into hr_hi_person values ('0002', '李四', '0101', 'J002', '正式工', 
 insert into hr_hi_person values ('0003', '王五', '02', 'J003', '正式工', null, '0', '2022-07-01', null, 1, 1, null);
 insert into hr_hi_person values ('0004', '赵六', '02', 'J004', '临时工', '0000005', '2', '2023-01-15', null, 1, 1, null);
 insert into hr_hi_person values ('0005', '孙七', '01', 'J005', '正式工', 'A12', '3', '2023-09-01', null, 1, 1, null);
-insert into hr_hi_person values ('0006', '周八', '02', 'J006', '临时工', null, null, '2024-02-20', null, 0, 1, null);
+insert into hr_hi_person values ('0006', '周八', '02', 'J006', '临时工', null, '0', '2024-02-20', null, 0, 1, null);
 
 insert into HR_CT322 values ('0', '未发卡');
 insert into HR_CT322 values ('1', '正式卡');

@@ -18,6 +18,7 @@ namespace UFIDA.U8.HR.Framework.WinControls
             btnSearch.Name = "btnSearch";
             btnSearch.Dock = DockStyle.Right;
             btnSearch.Width = 40;
+            btnSearch.Font = new Font(btnSearch.Font.FontFamily, 7f); // fits the 21 px high box on Mono too
             btnSearch.Text = "查找";
             btnSearch.Click += delegate
             {

@@ -1282,7 +1282,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             // 
             this.cpsn_num.DataPropertyName = "cpsn_num";
             this.cpsn_num.HeaderText = "人员编码";
-            this.cpsn_num.Name = "cpsn_num";
+            this.cpsn_num.Name = "cPsn_Num";
             // 
             // jobnumber
             // 
@@ -1294,7 +1294,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             // 
             this.cpsn_name.DataPropertyName = "cpsn_name";
             this.cpsn_name.HeaderText = "人员姓名";
-            this.cpsn_name.Name = "cpsn_name";
+            this.cpsn_name.Name = "cPsn_Name";
             // 
             // cDept_num
             // 
