@@ -1,0 +1,54 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using UFIDA.U8.HR.BeldeVia.Win;
+using UFIDA.U8.HR.COMMON.Log;
+using UFIDA.U8.HR.Win.Common;
+using Xunit;
+
+namespace Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void WithoutCardNumberLengthOnlySystemParametersOpen()
+        {
+            Ui.Fresh();
+            Assert.Null(Ui.Start("TM0603"));
+            Assert.Single(Ui.Messages);
+            Assert.Contains("卡号长度", Ui.Messages[0]);
+
+            bool opened = false;
+            Ui.When<BeldeViaParaSetFrm>(form => { opened = true; form.Close(); });
+            Assert.Null(Ui.Start("TM0601"));
+            Assert.True(opened);
+        }
+
+        [Fact]
+        public void MenusOpenTheirScreens()
+        {
+            Ui.Fresh(7);
+            BaseControl devices = Ui.Start("TM0603");
+            Assert.IsType<EastRiverDeviceManageFrm>(devices);
+            Assert.Contains(devices.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>(), item => item.Name == "Print");
+            Assert.IsType<BeldeViaPersonCardDealFrm>(Ui.Start("TM0701"));
+            Ui.When<BeldeViaReadCardInfoFrm>(form => form.Close());
+            Assert.Null(Ui.Start("TM0702"));
+            Assert.Empty(Ui.Messages);
+        }
+
+        [Fact]
+        public void LogAppendsToItsFileWhenTheFileExists()
+        {
+            // the library's own path: the program folder and hrcommon\hr.log
+            string file = System.AppDomain.CurrentDomain.BaseDirectory + "hrcommon\\hr.log";
+            File.WriteAllText(file, "旧的\n");
+            Log.WriteLog("第一条");
+            Log.WriteLog(new string[] { "第二条", "第三条" });
+            string text = File.ReadAllText(file);
+            Assert.StartsWith("旧的", text);
+            Assert.Contains("第一条", text);
+            Assert.Contains("第三条", text);
+        }
+    }
+}
