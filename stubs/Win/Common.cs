@@ -59,6 +59,8 @@ namespace UFIDA.U8.HR.Win.Common
         {
             WinContext = wtx;
             StartPosition = FormStartPosition.CenterScreen;
+            // the client's small font: the forms' 12-pixel labels show their text under Mono
+            Font = new Font(Font.FontFamily, 7.5F);
         }
 
         public WinContext WinContext { get; private set; }
