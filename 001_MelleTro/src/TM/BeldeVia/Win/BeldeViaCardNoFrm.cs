@@ -152,7 +152,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 CardNo = CardNo.Substring(CardNo.Length - CardNoLen, CardNoLen);
                 tbCard.Text = CardNo;
 
-                tbCard.Text = tbCard.Text.Substring(tbCard.Text.Length - 10, 10);
+                tbCard.Text = tbCard.Text.Substring(tbCard.Text.Length - CardNoLen, CardNoLen);
 
             }
         }
@@ -176,7 +176,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 _cNum = _person.GetCNumByCardNO(_cardno);
                 if (_cNum == null || _cNum == tbNo.Text)
                 {
-                    _currentPerson.vCardNo.Value = _cardno.ToString();
+                    _currentPerson.vCardNo.Value = String.Format(PubShareInfo.CardFormat, _cardno);
                     return true;
                 }
 
