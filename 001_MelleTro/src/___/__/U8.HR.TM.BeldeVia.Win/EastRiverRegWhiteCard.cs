@@ -79,7 +79,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     hr_tm_device Device = (hr_tm_device)Devices[i];
                     ListViewItem item = lvClocks.Items.Add(Device.deviceno.Text.ToString());
                     item.SubItems.Add(Device.devicename.Text.ToString());
-                    item.SubItems.Add(Device.usemode.Text.ToString());
+                    item.SubItems.Add(Device.devicemodel.Text.ToString());
                     item.SubItems.Add(Device.connectType.Text.ToString().Trim() == "0" ? m_strTemp : m_strTemp1);
                     item.SubItems.Add(Device.comport.Text.ToString());
                     item.SubItems.Add(Device.comspeed.Text.ToString());

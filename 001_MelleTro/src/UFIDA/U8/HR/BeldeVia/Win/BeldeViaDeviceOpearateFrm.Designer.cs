@@ -295,7 +295,6 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             this.tbImporTxt.Size = new System.Drawing.Size(99, 16);
             this.tbImporTxt.Text = "数据导入";
             this.tbImporTxt.ToolTipText = "将记录文本导入到数据库\r\n可重复导入\r\n不要同时操作数据采集\r\n采集完毕后才能进行其它设备操作";
-            this.tbImporTxt.Visible = false;
             this.tbImporTxt.Click += new System.EventHandler(this.tbImporTxt_Click);
             // 
             // btCancle
