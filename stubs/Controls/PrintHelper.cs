@@ -23,6 +23,10 @@ namespace UFIDA.U8.HR.Win.Common
 
         public void Print(string title, DataGridView grid)
         {
+            if (!HasPrinter())
+            {
+                return;
+            }
             using (PrintDocument doc = CreateDocument(title, grid))
             using (PrintDialog dlg = new PrintDialog())
             {
@@ -37,6 +41,10 @@ namespace UFIDA.U8.HR.Win.Common
 
         public void Preview(string title, DataGridView grid)
         {
+            if (!HasPrinter())
+            {
+                return;
+            }
             using (PrintDocument doc = CreateDocument(title, grid))
             using (PrintPreviewDialog dlg = new PrintPreviewDialog())
             {
@@ -72,6 +80,17 @@ namespace UFIDA.U8.HR.Win.Common
                     writer.WriteLine(string.Join("\t", line));
                 }
             }
+        }
+
+        // Where no printer is installed, the user is told so.
+        private static bool HasPrinter()
+        {
+            if (PrinterSettings.InstalledPrinters.Count > 0)
+            {
+                return true;
+            }
+            MessageBoxEx.Show("没有安装打印机，不能打印或预览。");
+            return false;
         }
 
         private PrintDocument CreateDocument(string title, DataGridView grid)
