@@ -366,7 +366,10 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 
         private void EastRiverDeviceDialog_Load(object sender, EventArgs e)
         {
+            int use = tbUse.SelectedIndex, tcpModel = tbTcpModel.SelectedIndex;
             iniRes();
+            tbUse.SelectedIndex = use;
+            if (tcpModel >= 0) tbTcpModel.SelectedIndex = tcpModel;
         }
 
         private System.ComponentModel.IContainer components = null;
