@@ -134,15 +134,9 @@ namespace Tests
         {
             Ui.Fresh(7);
             BaseControl screen = Ui.Start("TM0701");
-            Form window = screen.FindForm();
-            using (Once(form => form.Text == "Print" && form != window, form => form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick()))
-                Ui.Tool(screen, "Print");
-            Assert.Equal("No printers are installed.", Ui.Messages.Single());   // no printer on this machine: Mono says so
-
-            bool previewed = false;
-            using (Each(form => form != window, form => { previewed |= form is PrintPreviewDialog; form.Close(); }))
-                Ui.Tool(screen, "Preview");
-            Assert.True(previewed);
+            Ui.Tool(screen, "Print");
+            Ui.Tool(screen, "Preview");
+            Assert.Equal(2, Ui.Messages.Count(text => text.Contains("没有安装打印机")));   // no printer on this machine
 
             string file = Path.Combine(Stubs.Settings.Path("DeviceFolder"), "cards.txt");
             using (Once(form => form.Text == "Save As", form =>
