@@ -19,21 +19,8 @@ namespace Stubs.Controls
             form.ShowInTaskbar = false;
             form.ClientSize = new Size(width, height);
 
-            Button ok = new Button();
-            ok.Name = "btnOK";
-            ok.Text = "确定";
-            ok.DialogResult = DialogResult.OK;
-            ok.Location = new Point(width - 170, height - 32);
-            ok.Size = new Size(75, 23);
-            ok.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
-
-            Button cancel = new Button();
-            cancel.Name = "btnCancel";
-            cancel.Text = "取消";
-            cancel.DialogResult = DialogResult.Cancel;
-            cancel.Location = new Point(width - 87, height - 32);
-            cancel.Size = new Size(75, 23);
-            cancel.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
+            Button ok = Button("btnOK", "确定", DialogResult.OK, new Point(width - 170, height - 32));
+            Button cancel = Button("btnCancel", "取消", DialogResult.Cancel, new Point(width - 87, height - 32));
 
             main.Location = new Point(12, 12);
             main.Size = new Size(width - 24, height - 56);
@@ -45,6 +32,18 @@ namespace Stubs.Controls
             form.AcceptButton = ok;
             form.CancelButton = cancel;
             return form;
+        }
+
+        private static Button Button(string name, string text, DialogResult result, Point location)
+        {
+            Button button = new Button();
+            button.Name = name;
+            button.Text = text;
+            button.DialogResult = result;
+            button.Location = location;
+            button.Size = new Size(75, 23);
+            button.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
+            return button;
         }
     }
 }

@@ -27,29 +27,7 @@ namespace U8BeldeVia.DLLinterface
         /// </summary>
         public void RunCollect()
         {
-            int total = 0;
-            try
-            {
-                PunchTable table = new PunchTable();
-                for (int i = 0; i < _devices.Count; i++)
-                {
-                    Progress(i, _devices.Count);
-                    try
-                    {
-                        total += Collect(table, _devices[i]);
-                    }
-                    catch (Exception ex)
-                    {
-                        Report("设备 " + _devices[i].Deviceno + "：采集出错：" + ex.Message);
-                    }
-                }
-                Progress(_devices.Count, _devices.Count);
-                Report("采集完成，共保存 " + total + " 条记录。");
-            }
-            catch (Exception ex)
-            {
-                Report("采集出错：" + ex.Message);
-            }
+            PunchTable.Run(_monitor, _devices, "采集", device => "设备 " + device.Deviceno, Collect);
         }
 
         private int Collect(PunchTable table, DeviceOperateInterface device)
@@ -58,7 +36,7 @@ namespace U8BeldeVia.DLLinterface
             string dir = SimFiles.Terminal(deviceno);
             if (dir == null)
             {
-                Report("设备 " + deviceno + "：连接失败。");
+                PunchTable.Report(_monitor, "设备 " + deviceno + "：连接失败。");
                 return 0;
             }
             string path = Path.Combine(dir, "records.txt");
@@ -75,20 +53,8 @@ namespace U8BeldeVia.DLLinterface
                     sealedCount++;
             }
             File.WriteAllText(path, "");
-            Report("设备 " + deviceno + "：保存 " + saved + " 条，封存期内跳过 " + sealedCount + " 条，格式错误 " + bad + " 条。");
+            PunchTable.Report(_monitor, "设备 " + deviceno + "：保存 " + saved + " 条，封存期内跳过 " + sealedCount + " 条，格式错误 " + bad + " 条。");
             return saved;
-        }
-
-        private void Report(string line)
-        {
-            if (_monitor != null)
-                _monitor.Report(line);
-        }
-
-        private void Progress(int value, int max)
-        {
-            if (_monitor != null)
-                _monitor.SetProgress(value, max);
         }
     }
 }

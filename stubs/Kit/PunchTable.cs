@@ -1,8 +1,10 @@
 // Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). Where the collected punches go: the table hr_tm_OriginalCardRecord.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using U8BeldeVia.Commshare;
+using U8BeldeVia.Forms;
 using UFIDA.U8.HR.Framework.DbAccess;
 
 namespace U8BeldeVia.RfidSystem.WorkFlow
@@ -20,6 +22,48 @@ namespace U8BeldeVia.RfidSystem.WorkFlow
             if (DateTime.TryParse(seal, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
                 || DateTime.TryParse(seal, out d))
                 _sealDate = d.Date;
+        }
+
+        /// <summary>
+        /// Runs the work on each item (a terminal, a file) with the progress window; says how many punches were saved
+        /// </summary>
+        public static void Run<T>(FrmProcess monitor, List<T> items, string verb, Func<T, string> name, Func<PunchTable, T, int> work)
+        {
+            int total = 0;
+            try
+            {
+                PunchTable table = new PunchTable();
+                for (int i = 0; i < items.Count; i++)
+                {
+                    Progress(monitor, i, items.Count);
+                    try
+                    {
+                        total += work(table, items[i]);
+                    }
+                    catch (Exception ex)
+                    {
+                        Report(monitor, name(items[i]) + "：" + verb + "出错：" + ex.Message);
+                    }
+                }
+                Progress(monitor, items.Count, items.Count);
+                Report(monitor, verb + "完成，共保存 " + total + " 条记录。");
+            }
+            catch (Exception ex)
+            {
+                Report(monitor, verb + "出错：" + ex.Message);
+            }
+        }
+
+        public static void Report(FrmProcess monitor, string line)
+        {
+            if (monitor != null)
+                monitor.Report(line);
+        }
+
+        private static void Progress(FrmProcess monitor, int value, int max)
+        {
+            if (monitor != null)
+                monitor.SetProgress(value, max);
         }
 
         /// <summary>

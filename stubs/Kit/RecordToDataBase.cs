@@ -24,29 +24,7 @@ namespace U8BeldeVia.RfidSystem.WorkFlow
         /// </summary>
         public void RunDealData()
         {
-            int total = 0;
-            try
-            {
-                PunchTable table = new PunchTable();
-                for (int i = 0; i < _files.Count; i++)
-                {
-                    Progress(i, _files.Count);
-                    try
-                    {
-                        total += Import(table, _files[i]);
-                    }
-                    catch (Exception ex)
-                    {
-                        Report("文件 " + Path.GetFileName(_files[i]) + "：导入出错：" + ex.Message);
-                    }
-                }
-                Progress(_files.Count, _files.Count);
-                Report("导入完成，共保存 " + total + " 条记录。");
-            }
-            catch (Exception ex)
-            {
-                Report("导入出错：" + ex.Message);
-            }
+            PunchTable.Run(_monitor, _files, "导入", file => "文件 " + Path.GetFileName(file), Import);
         }
 
         private int Import(PunchTable table, string file)
@@ -54,7 +32,7 @@ namespace U8BeldeVia.RfidSystem.WorkFlow
             string name = Path.GetFileName(file);
             if (!File.Exists(file))
             {
-                Report("文件 " + name + " 不存在。");
+                PunchTable.Report(_monitor, "文件 " + name + " 不存在。");
                 return 0;
             }
             int saved = 0, sealedCount = 0, bad = 0;
@@ -73,20 +51,8 @@ namespace U8BeldeVia.RfidSystem.WorkFlow
             if (File.Exists(bak))
                 bak = file + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".bak";
             File.Move(file, bak);
-            Report("文件 " + name + "：保存 " + saved + " 条，封存期内跳过 " + sealedCount + " 条，格式错误 " + bad + " 条。");
+            PunchTable.Report(_monitor, "文件 " + name + "：保存 " + saved + " 条，封存期内跳过 " + sealedCount + " 条，格式错误 " + bad + " 条。");
             return saved;
-        }
-
-        private void Report(string line)
-        {
-            if (_monitor != null)
-                _monitor.Report(line);
-        }
-
-        private void Progress(int value, int max)
-        {
-            if (_monitor != null)
-                _monitor.SetProgress(value, max);
         }
     }
 }
