@@ -51,33 +51,6 @@ namespace Tests
             return Ui.Db.GetScalar("select " + field + " from hr_tm_device where deviceno = '" + no + "'");
         }
 
-        private static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control c in root.Controls)
-                foreach (Control d in new[] { c }.Concat(All(c)))
-                    yield return d;
-        }
-
-        // When a modal dialog with such a control opens: fills the control and clicks the dialog's OK
-        private static void Ok<T>(Func<T, bool> which, Action<T> fill) where T : Control
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
-                {
-                    T control = All(form).OfType<T>().FirstOrDefault(which);
-                    if (control == null)
-                        continue;
-                    timer.Stop();
-                    fill(control);
-                    ((Button)form.AcceptButton).PerformClick();
-                    return;
-                }
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void ListShowsThisComputersTerminalsAndAllOnShowAll()
         {
@@ -274,7 +247,7 @@ namespace Tests
             BaseControl screen = Screen();
             string file = Path.Combine(Path.GetTempPath(), "TM0603-output.txt");
             File.Delete(file);
-            Ok<ComboBox>(c => c.Text.EndsWith(".txt"), c => c.Text = file);
+            Ui.Fill<ComboBox>(c => c.Text.EndsWith(".txt"), c => c.Text = file);
             Ui.Tool(screen, "Output");
             string[] lines = File.ReadAllLines(file);
             Assert.Equal(3, lines.Length);
@@ -286,10 +259,10 @@ namespace Tests
         public void ColumnHidesAndShowsTheColumnsTheUserPicks()
         {
             BaseControl screen = Screen();
-            Ok<CheckedListBox>(c => true, c => c.SetItemChecked(1, false));
+            Ui.Fill<CheckedListBox>(c => true, c => c.SetItemChecked(1, false));
             Ui.Tool(screen, "Column");
             Assert.False(Grid(screen).Columns["devicename"].Visible);
-            Ok<CheckedListBox>(c => true, c => c.SetItemChecked(1, true));
+            Ui.Fill<CheckedListBox>(c => true, c => c.SetItemChecked(1, true));
             Ui.Tool(screen, "Column");
             Assert.True(Grid(screen).Columns["devicename"].Visible);
             Assert.Equal("网络机", Grid(screen).Rows[1].Cells["devicename"].Value);
@@ -299,7 +272,7 @@ namespace Tests
         public void LocateSelectsTheRowWithTheText()
         {
             BaseControl screen = Screen();
-            Ok<TextBox>(c => c.Name == "tbFind", c => c.Text = "网络机");
+            Ui.Fill<TextBox>(c => c.Name == "tbFind", c => c.Text = "网络机");
             Ui.Tool(screen, "LocaTion");
             Assert.Equal(1, Grid(screen).CurrentRow.Index);
             Assert.Equal(1, Grid(screen).SelectedRows.Cast<DataGridViewRow>().Single().Index);

@@ -56,30 +56,6 @@ namespace Tests
             return proposed;
         }
 
-        /// <summary>Acts on each visible form that matches, until disposed</summary>
-        private static Timer Each(Func<Form, bool> match, Action<Form> act)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    if (form.Visible && match(form))
-                        act(form);
-            };
-            timer.Start();
-            return timer;
-        }
-
-        private static Timer Once(Func<Form, bool> match, Action<Form> act)
-        {
-            bool done = false;
-            return Each(form => !done && match(form), form => { done = true; act(form); });
-        }
-
-        /// <summary>Fills the input control of a stand-in's plain dialog and clicks OK</summary>
-        private static Timer Dialog(string control, Action<Control> fill) =>
-            Once(form => form.Controls.Find(control, true).Length > 0, form => { fill(form.Controls.Find(control, true)[0]); Ui.Click(form, "btnOK"); });
-
         /// <summary>TM0702: reads each card laid on the reader; gives for each what the screen shows</summary>
         private static string[] ReadCards(params string[] cards)
         {
@@ -122,8 +98,8 @@ namespace Tests
             Ui.Find<TextBoxRef>(screen, "txtRefSearch").Text = "J006";
             Ui.Click(screen, "btnSearch");
             Assert.Equal(new[] { "0006" }, Codes(screen));
-            using (Dialog("tbWhere", box => box.Text = "hr_hi_person.cPsn_Name = '王五'"))
-                Ui.Tool(screen, "Select");
+            Ui.Fill<TextBox>(c => c.Name == "tbWhere", box => box.Text = "hr_hi_person.cPsn_Name = '王五'");
+            Ui.Tool(screen, "Select");
             Assert.Equal(new[] { "0003" }, Codes(screen));
             states.SelectedValue = "";
             Assert.Equal(new[] { "0003", "0004", "0006" }, Codes(screen));
@@ -139,12 +115,8 @@ namespace Tests
             Assert.Equal(2, Ui.Messages.Count(text => text.Contains("没有安装打印机")));   // no printer on this machine
 
             string file = Path.Combine(Stubs.Settings.Path("DeviceFolder"), "cards.txt");
-            using (Once(form => form.Text == "Save As", form =>
-            {
-                form.Controls.OfType<ComboBox>().Single(box => box.Text.EndsWith(".txt")).Text = file;
-                form.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-            }))
-                Ui.Tool(screen, "Output");
+            Ui.Fill<ComboBox>(box => box.Text.EndsWith(".txt"), box => box.Text = file);
+            Ui.Tool(screen, "Output");
             string[] lines = File.ReadAllLines(file);
             Assert.Equal(7, lines.Length);
             Assert.StartsWith("人员编码\t工号\t人员姓名\t部门", lines[0]);
@@ -157,15 +129,15 @@ namespace Tests
             Ui.Fresh(7);
             BaseControl screen = Ui.Start("TM0701");
             DataGridView grid = Grid(screen);
-            using (Dialog("clbColumns", list => ((CheckedListBox)list).SetItemChecked(1, false)))
-                Ui.Tool(screen, "Column");
+            Ui.Fill<CheckedListBox>(c => c.Name == "clbColumns", list => list.SetItemChecked(1, false));
+            Ui.Tool(screen, "Column");
             Assert.False(grid.Columns["jobnumber"].Visible);
-            using (Dialog("clbColumns", list => ((CheckedListBox)list).SetItemChecked(1, true)))
-                Ui.Tool(screen, "Column");
+            Ui.Fill<CheckedListBox>(c => c.Name == "clbColumns", list => list.SetItemChecked(1, true));
+            Ui.Tool(screen, "Column");
             Assert.True(grid.Columns["jobnumber"].Visible);
 
-            using (Dialog("tbFind", box => box.Text = "赵六"))
-                Ui.Tool(screen, "LocaTion");
+            Ui.Fill<TextBox>(c => c.Name == "tbFind", box => box.Text = "赵六");
+            Ui.Tool(screen, "LocaTion");
             Assert.Equal("0004", grid.CurrentRow.Cells["cPsn_Num"].Value);
 
             Ui.Tool(screen, "CheckAll");

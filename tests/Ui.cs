@@ -90,6 +90,35 @@ namespace Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// When a modal dialog holding such a control opens: fills the control and clicks the dialog's OK
+        /// </summary>
+        public static void Fill<T>(Func<T, bool> which, Action<T> fill) where T : Control
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    T control = All(form).OfType<T>().FirstOrDefault(which);
+                    if (control == null)
+                        continue;
+                    timer.Stop();
+                    fill(control);
+                    ((Button)form.AcceptButton).PerformClick();
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
+        private static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+                foreach (Control d in new[] { c }.Concat(All(c)))
+                    yield return d;
+        }
+
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true)[0];
