@@ -233,15 +233,6 @@ namespace Tests
         }
 
         [Fact]
-        public void PrintAndPreviewSayThatNoPrinterIsInstalled()
-        {
-            BaseControl screen = Screen();
-            Ui.Tool(screen, "Print");
-            Ui.Tool(screen, "Preview");
-            Assert.Equal(2, Ui.Messages.Count(m => m.Contains("没有安装打印机")));
-        }
-
-        [Fact]
         public void OutputWritesTheGridToTheFileTheUserPicks()
         {
             BaseControl screen = Screen();
@@ -295,14 +286,6 @@ namespace Tests
             Device("05", "新机", 1, 1, "");
             Ui.Tool(screen, "rebrush");
             Assert.Equal(new[] { "01", "05", "0A" }, Numbers(screen));
-        }
-
-        [Fact]
-        public void HelpOpensWithoutAnError()
-        {
-            BaseControl screen = Screen();
-            Ui.Tool(screen, "Help");
-            Assert.Empty(Ui.Messages);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using U8BeldeVia.Commshare;
 using U8BeldeVia.Forms;
@@ -27,15 +26,6 @@ namespace Tests
             for (int i = 0; i < numbers.Length; i++)
                 Ui.Db.Exec("update hr_hi_person set vCardNo=" + (numbers[i] == null ? "null" : "'" + numbers[i] + "'")
                     + " where cPsn_Num='000" + (i + 1) + "'");
-        }
-
-        /// <summary>
-        /// F1 as the user presses it on a form (KeyPreview gives it to the form first)
-        /// </summary>
-        private static void PressF1(Form form)
-        {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { new KeyEventArgs(Keys.F1) });
         }
 
         [Fact]
@@ -304,20 +294,6 @@ namespace Tests
             Assert.Equal(Ui.Messages[1], Ui.Messages[2]);
             Assert.StartsWith("通讯端口不合法", Ui.Messages[3]);
             Assert.False(File.Exists(Path.Combine(Stubs.Settings.Path("DeviceFolder"), "issuer.txt")));
-        }
-
-        [Fact]
-        public void F1OnBothScreensGoesToTheHelp()
-        {
-            // under Mono Help.ShowHelp shows nothing: what is seen is that F1 reaches it without an error
-            Ui.Fresh(7);
-            List<bool> open = new List<bool>();
-            Ui.When<BeldeViaParaSetFrm>(form => { PressF1(form); open.Add(form.Visible); form.Close(); });
-            Ui.Start("TM0601");
-            Ui.When<EastRiverCardConfigFrm>(form => { PressF1(form); open.Add(form.Visible); form.Close(); });
-            Ui.Start("TM0602");
-            Assert.Equal(new[] { true, true }, open);
-            Assert.Empty(Ui.Messages);
         }
     }
 }

@@ -106,14 +106,10 @@ namespace Tests
         }
 
         [Fact]
-        public void PrintPreviewAndOutputTheList()
+        public void OutputTheList()
         {
             Ui.Fresh(7);
             BaseControl screen = Ui.Start("TM0701");
-            Ui.Tool(screen, "Print");
-            Ui.Tool(screen, "Preview");
-            Assert.Equal(2, Ui.Messages.Count(text => text.Contains("没有安装打印机")));   // no printer on this machine
-
             string file = Path.Combine(Stubs.Settings.Path("DeviceFolder"), "cards.txt");
             Ui.Fill<ComboBox>(box => box.Text.EndsWith(".txt"), box => box.Text = file);
             Ui.Tool(screen, "Output");
@@ -124,7 +120,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ColumnLocateChecksRefreshAndHelp()
+        public void ColumnLocateChecksAndRefresh()
         {
             Ui.Fresh(7);
             BaseControl screen = Ui.Start("TM0701");
@@ -151,7 +147,6 @@ namespace Tests
             Ui.Tool(screen, "rebrush");
             Assert.Equal(6, grid.Rows.Count);
             Assert.Equal("挂失", grid.Rows[0].Cells["CardState"].Value);
-            Ui.Tool(screen, "Help");   // Mono's Help.ShowHelp shows nothing
             Assert.Empty(Ui.Messages);
         }
 

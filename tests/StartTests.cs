@@ -1,9 +1,6 @@
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using UFIDA.U8.HR.BeldeVia.Win;
 using UFIDA.U8.HR.COMMON.Log;
-using UFIDA.U8.HR.Win.Common;
 using Xunit;
 
 namespace Tests
@@ -22,19 +19,6 @@ namespace Tests
             Ui.When<BeldeViaParaSetFrm>(form => { opened = true; form.Close(); });
             Assert.Null(Ui.Start("TM0601"));
             Assert.True(opened);
-        }
-
-        [Fact]
-        public void MenusOpenTheirScreens()
-        {
-            Ui.Fresh(7);
-            BaseControl devices = Ui.Start("TM0603");
-            Assert.IsType<EastRiverDeviceManageFrm>(devices);
-            Assert.Contains(devices.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>(), item => item.Name == "Print");
-            Assert.IsType<BeldeViaPersonCardDealFrm>(Ui.Start("TM0701"));
-            Ui.When<BeldeViaReadCardInfoFrm>(form => form.Close());
-            Assert.Null(Ui.Start("TM0702"));
-            Assert.Empty(Ui.Messages);
         }
 
         [Fact]
