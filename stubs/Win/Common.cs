@@ -70,6 +70,16 @@ namespace UFIDA.U8.HR.Win.Common
             get { return _permission ?? (_permission = new Permission { UserSession = WinContext.UserSession }); }
             set { _permission = value; }
         }
+
+        // Once closed, a form lets go of its owner and of the dialogs shown over it (message boxes, the kit's search):
+        // Mono finalizes such undisposed dialogs at exit, after GDI+ is gone, and would lay out their owner then.
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            base.OnHandleDestroyed(e);
+            foreach (Form owned in OwnedForms)
+                owned.Owner = null;
+            Owner = null;
+        }
     }
 
     /// <summary>
