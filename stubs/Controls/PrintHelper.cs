@@ -103,6 +103,9 @@ namespace UFIDA.U8.HR.Win.Common
             doc.BeginPrint += delegate { next = 1; };
             doc.PrintPage += delegate(object sender, PrintPageEventArgs e)
             {
+                // Mono's printer places text in points whatever the page unit (its preview in the page's own): paper is drawn in points
+                if (!doc.PrintController.IsPreview)
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
                 next = DrawPage(e, title, columns, lines, next);
             };
             return doc;
@@ -111,7 +114,8 @@ namespace UFIDA.U8.HR.Win.Common
         // Draws the title, the header line and the value lines from 'first' on that fit; returns the next line to print.
         private static int DrawPage(PrintPageEventArgs e, string title, List<DataGridViewColumn> columns, List<string[]> lines, int first)
         {
-            Rectangle area = e.MarginBounds;
+            float scale = e.Graphics.PageUnit == GraphicsUnit.Point ? 0.72f : 1f;   // the margins are in 1/100 inch
+            RectangleF area = new RectangleF(e.MarginBounds.X * scale, e.MarginBounds.Y * scale, e.MarginBounds.Width * scale, e.MarginBounds.Height * scale);
             using (Font titleFont = new Font(FontFamily.GenericSansSerif, 14f, FontStyle.Bold))
             using (Font font = new Font(FontFamily.GenericSansSerif, 9f))
             {
@@ -150,11 +154,14 @@ namespace UFIDA.U8.HR.Win.Common
             return 1;
         }
 
+        // Each text is drawn at a point (Mono's printer leaves out text drawn into a rectangle), cut to its column
         private static void DrawLine(Graphics g, Font font, string[] line, float[] x, float y, float lineHeight)
         {
             for (int i = 0; i < line.Length; i++)
             {
-                g.DrawString(line[i], font, Brushes.Black, new RectangleF(x[i], y, x[i + 1] - x[i], lineHeight));
+                g.SetClip(new RectangleF(x[i], y, x[i + 1] - x[i], lineHeight));
+                g.DrawString(line[i], font, Brushes.Black, x[i], y);
+                g.ResetClip();
             }
         }
 
