@@ -1,5 +1,9 @@
 using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using UFIDA.U8.HR.BeldeVia.Biz;
 using UFIDA.U8.HR.BeldeVia.Win;
+using UFIDA.U8.HR.Framework.EM;
 using UFIDA.U8.HR.COMMON.Log;
 using Xunit;
 
@@ -33,6 +37,21 @@ namespace Tests
             Assert.StartsWith("旧的", text);
             Assert.Contains("第一条", text);
             Assert.Contains("第三条", text);
+
+            // writers on several threads at once all get their entries in
+            Parallel.For(0, 100, i => Log.WriteLog("并发" + i));
+            Assert.Equal(100, Regex.Matches(File.ReadAllText(file), "并发").Count);
+        }
+
+        [Fact]
+        public void InputCheckRefusesOnlyQuoteAndAmpersand()
+        {
+            string err;
+            Assert.True(CommonFunc.CheckUnLegalCharacter("a|b"));
+            Assert.False(CommonFunc.CheckUnLegalCharacter("a&b"));
+            // a date that is valid once the quote is taken out is still refused
+            Assert.False(CommonFunc.CheckDataLengthAndInvalidStr(FieldDataType.Date, 10, 0, "日期", "2026-12-'11", out err));
+            Assert.StartsWith("不能输入非法字符", err);
         }
     }
 }

@@ -8,6 +8,7 @@ class Program
     static void Main()
     {
         string file = AppDomain.CurrentDomain.BaseDirectory + "hrcommon\\hr.log";
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
         if (!File.Exists(file))
             File.WriteAllText(file, "");
         Work();

@@ -64,6 +64,11 @@ namespace ADODB
         {
             _row++;
         }
+
+        public void Close()
+        {
+            _table.Dispose();
+        }
     }
 
     public class Field

@@ -16,17 +16,19 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
         {
             try
             {
-                ManagementObjectSearcher query = new ManagementObjectSearcher(" SELECT * FROM Win32_NetworkAdapterConfiguration ");
-                ManagementObjectCollection queryCollection = query.Get();
-                String sMac;
-                foreach (ManagementObject mo in queryCollection)
+                using (ManagementObjectSearcher query = new ManagementObjectSearcher(" SELECT * FROM Win32_NetworkAdapterConfiguration "))
+                using (ManagementObjectCollection queryCollection = query.Get())
                 {
-                    if (mo["IPEnabled"].ToString() == "True")
+                    String sMac;
+                    foreach (ManagementObject mo in queryCollection)
                     {
-                        sMac = mo["MacAddress"].ToString();
-                        sMac = sMac.Replace(":", "");
-                        if (String.Compare(EastRiverLocalPara._LocalMacAddress, sMac,true) < 0)
-                            EastRiverLocalPara._LocalMacAddress = sMac;
+                        if (mo["IPEnabled"].ToString() == "True")
+                        {
+                            sMac = mo["MacAddress"].ToString();
+                            sMac = sMac.Replace(":", "");
+                            if (String.Compare(EastRiverLocalPara._LocalMacAddress, sMac,true) < 0)
+                                EastRiverLocalPara._LocalMacAddress = sMac;
+                        }
                     }
                 }
             }

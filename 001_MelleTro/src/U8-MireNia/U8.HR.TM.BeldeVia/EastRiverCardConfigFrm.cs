@@ -244,6 +244,9 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                         this.m_strTemp = MngMultiLan.LoadFormat("U8.HR.TM.EastRiver.EastRiverCardConfigFrm.232", ex.Message);
                         MessageBoxEx.Show(m_strTemp);
                         break;
+                    default:
+                        MessageBoxEx.Show(ex.Message);
+                        break;
                 }
             }
         }

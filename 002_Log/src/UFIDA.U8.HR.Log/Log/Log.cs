@@ -6,7 +6,8 @@ namespace UFIDA.U8.HR.COMMON.Log
 {
     public class Log:IDisposable
     {
-        private static string _writelogfile = null;
+        private static readonly object _lock = new object();
+        private string _writelogfile = null;
         private StreamWriter _writer;
    
         public Log()
@@ -49,9 +50,9 @@ namespace UFIDA.U8.HR.COMMON.Log
 
         public static void WriteLog(string[] strs)
         {
-            Log writer = new Log();
-            writer.PrintDebugLog(strs);
-            writer.Dispose();
+            lock (_lock)
+                using (Log writer = new Log())
+                    writer.PrintDebugLog(strs);
         }
 
         public static void WriteLog(string str)

@@ -54,7 +54,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             bool isValid = true;
             //Regular Expressions object
             System.Text.RegularExpressions.Match m;
-            System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex("['|&]", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex("['&]", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
             m = r.Match(value);
             if (m.Success)
@@ -75,7 +75,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             bool isValid = true;
             errMsg = "";
             System.Text.RegularExpressions.Match m;
-            System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex("['|&]", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex("['&]", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             m = r.Match(svalue);
             if (m.Success)
             {
@@ -152,7 +152,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
                 case FieldDataType.Date:
                     if (DataChecker.IsDate(svalue))
                     {
-                        return true;
+                        return isValid;
                     }
                     else
                     {
@@ -164,7 +164,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
                 case FieldDataType.Bit:
                     if (DataChecker.IsBool(svalue))
                     {
-                        return true;
+                        return isValid;
                     }
                     else
                     {
@@ -181,7 +181,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
                     catch (Exception ex)
                     {
                         if (svalue == "")
-                            return true;
+                            return isValid;
                         m_strTemp = MngMultiLan.LoadID("U8.HR.TM.BeldeVia.CommonFunc.315"); //不合法的日期时间
                         errMsg = item.Name + m_strTemp;
                         return false;
@@ -193,12 +193,12 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
                         if (Convert.ToDateTime("1900-01-01 " + DataChecker.ToTime(svalue)).ToString("HH:mm") == "00:00")
                             throw new Exception();
                         else
-                            return true;
+                            return isValid;
                     }
                     catch (Exception ex)
                     {
                         if (svalue == "")
-                            return true;
+                            return isValid;
                         m_strTemp = MngMultiLan.LoadID("U8.HR.TM.BeldeVia.CommonFunc.316"); //不合法的时间
                         errMsg = item.Name + m_strTemp;
                         return false;

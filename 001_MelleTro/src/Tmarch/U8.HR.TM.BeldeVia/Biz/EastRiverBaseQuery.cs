@@ -26,8 +26,8 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
                 if (dt != null && dt.Rows.Count == 1)
                 {
                     _isIC = (bool)dt.Rows[0]["bIsID"];
-                    _password = dt.Rows[0]["vPassword"].ToString().Substring(0, 12);
-                    _oldPassword = dt.Rows[0]["vOldPassWord"].ToString().Substring(0, 12);
+                    _password = dt.Rows[0]["vPassword"].ToString().PadRight(12).Substring(0, 12).TrimEnd();
+                    _oldPassword = dt.Rows[0]["vOldPassWord"].ToString().PadRight(12).Substring(0, 12).TrimEnd();
                     _Kuai = int.Parse(dt.Rows[0]["iClientKuai"].ToString());
                     _clientCode = int.Parse(dt.Rows[0]["iClientCode"].ToString());
                     return true;
@@ -40,7 +40,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             catch (Exception ex)
             {
                 m_strTemp = MngMultiLan.LoadFormat("U8.HR.TM.EastRiver.EastRiverBaseQuery.146", ex.Message);
-                return false;
+                throw;
             }
         }
         public bool SaveICPassword(bool _isIC, int _clientCode, int _kuai, string _password)
@@ -53,9 +53,11 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
                 conn.Open();
                 cmd.Connection = conn;
                 cmd.Parameters.Clear();
-                cmd.CommandText = @" delete  hr_tm_EastRiverBasicSet
-                                        insert into hr_tm_EastRiverBasicSet(bIsID,vPassword,vOldPassword,iClientCode,iClientKuai)
-                                        values(@bIsID,@vPassword,@vOldPassword,@iClientCode,@iClientKuai)";
+                cmd.CommandText = @" declare @UseOneCard int, @CardNoLen int
+                                        select top 1 @UseOneCard = UseOneCard, @CardNoLen = CardNoLen from hr_tm_EastRiverBasicSet
+                                        delete  hr_tm_EastRiverBasicSet
+                                        insert into hr_tm_EastRiverBasicSet(bIsID,vPassword,vOldPassword,iClientCode,iClientKuai,UseOneCard,CardNoLen)
+                                        values(@bIsID,@vPassword,@vOldPassword,@iClientCode,@iClientKuai,@UseOneCard,@CardNoLen)";
 
                 cmd.Parameters.Add("@bIsID", System.Data.SqlDbType.Bit, 1);
                 cmd.Parameters.Add("@vPassword", System.Data.SqlDbType.NVarChar, 20);
@@ -152,7 +154,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             string pswd = "FFFFFFFFFFFF";
             string oldPswd = "FFFFFFFFFFFF";
 
-            if (em.GetICPassword(ref isIC, ref kuai, ref clientCode, ref pswd, ref oldPswd))
+            if (em.GetICPassword(ref isIC, ref clientCode, ref kuai, ref pswd, ref oldPswd))
             {
                 if (pswd != null && pswd.Length == 12)
                     U8BeldeVia.Commshare.PubShareInfo.UsePwd = pswd.Substring(0, 12);
@@ -170,7 +172,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             }
             else
             {
-                em.SaveICPassword(true, 1, 2, "FFFFFFFFFFFF");
+                em.SaveICPassword(true, clientCode, kuai, "FFFFFFFFFFFF");
                 U8BeldeVia.Commshare.PubShareInfo.IsIC = true;
                 U8BeldeVia.Commshare.PubShareInfo.UsePwd = "FFFFFFFFFFFF";//密码A
                 U8BeldeVia.Commshare.PubShareInfo.OldPwd = "FFFFFFFFFFFF";//密码A_Old
@@ -202,7 +204,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             catch (Exception ex)
             {
                 m_strTemp = MngMultiLan.LoadFormat("U8.HR.TM.EastRiver.EastRiverBaseQuery.148", ex.Message);
-                return sRet;
+                throw;
             }
         }
 
@@ -236,8 +238,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
         {
             string strCardNoLen = CardNoLen.ToString().Trim();
             IDbSession dbsession = GetSimpleDbSession();
-            Random Ran = new Random();
-            string tmpTableName = "CardNo" + Ran.Next(1000, 10000).ToString();
+            string tmpTableName = "CardNo" + Guid.NewGuid().ToString("N");
             string ExecString = @"if exists(select * from sysobjects where name = '" + tmpTableName + @"') drop table " + tmpTableName + @";
 
                 select cpsn_num,ltrim(rtrim(isnull(vCardno,''))) vCardno, 0 CardLen, ltrim(rtrim(isnull(vCardno,''))) A, ltrim(rtrim(isnull(vCardno,''))) B
@@ -261,8 +262,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
         {
             string strCardNoLen = CardNoLen.ToString().Trim();
             IDbSession dbsession = GetSimpleDbSession();
-            Random Ran = new Random();
-            string tmpTableName = "CardNo" + Ran.Next(1000, 10000).ToString();
+            string tmpTableName = "CardNo" + Guid.NewGuid().ToString("N");
             string ExecString = @"if exists(select * from sysobjects where name = '" + tmpTableName + @"') drop table " + tmpTableName + @";
 
                 select cpsn_num,ltrim(rtrim(isnull(vCardno,''))) vCardno, 0 CardLen, ltrim(rtrim(isnull(vCardno,''))) A, ltrim(rtrim(isnull(vCardno,''))) B

@@ -268,6 +268,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     item.SubItems.Add(ddr.Fields[3].Value.ToString());
                     ddr.MoveNext();
                 }
+                ddr.Close();
             }
         }
 
@@ -293,6 +294,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             }
 
             this.checkClock(true);
+            ArrayList deleted = new ArrayList();
             for (int s = 0; s < lvClocks.Items.Count; s++)
             {
                 if (lvClocks.Items[s].Checked == true)
@@ -333,6 +335,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                                             int iRowsAffected = 0;
                                             object oRowAffect = iRowsAffected;
                                             df.Execute(sqlcommand, out oRowAffect, 1);
+                                            deleted.Add(lvEmps.SelectedItems[t]);
                                         }
                                         catch (Exception ex)
                                         {
@@ -361,8 +364,8 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 }
             }
 
-            for (int i = this.lvEmps.SelectedItems.Count - 1; i >= 0; i--)
-                this.lvEmps.Items.Remove(lvEmps.SelectedItems[i]);
+            foreach (ListViewItem item in deleted)
+                this.lvEmps.Items.Remove(item);
         }
 
         private void btnClear_Click(object sender, EventArgs e)
@@ -371,6 +374,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             if (MessageBoxEx.Show(m_strTemp, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 this.checkClock(false);
+                ArrayList deleted = new ArrayList();
                 for (int s = 0; s < lvClocks.Items.Count; s++)
                 {
                     if (lvClocks.Items[s].Checked == true)
@@ -414,6 +418,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                                                 int iRowsAffected = 0;
                                                 object oRowAffect = iRowsAffected;
                                                 df.Execute(sqlcommand, out oRowAffect, 1);
+                                                deleted.Add(lvEmps.Items[t]);
                                             }
                                             catch (Exception ex)
                                             {
@@ -442,7 +447,8 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                             tbLog.AppendText(MngMultiLan.LoadFormat("U8.HR.TM.EastRiver.Win.EastRiverRegWhiteCard.009", lvClocks.Items[s].Text, System.Environment.NewLine));
                     }
                 }
-                lvEmps.Items.Clear();
+                foreach (ListViewItem item in deleted)
+                    lvEmps.Items.Remove(item);
             }
         }
 
@@ -485,12 +491,14 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     }
                 }
             }
+            lvClocks.ItemChecked -= this.lvClocks_ItemChecked;
             for (int i = 0; i < lvClocks.Items.Count; i++) {
                 if (mm.IndexOf("," + lvClocks.Items[i].Text + ",") >= 0)
                     lvClocks.Items[i].Checked = true;
                 else
                     lvClocks.Items[i].Checked = false;
             }
+            lvClocks.ItemChecked += this.lvClocks_ItemChecked;
         }
 
         private void button2_Click_1(object sender, EventArgs e)

@@ -49,12 +49,14 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     BeldeViaParaSetFrm BeldeViarfrm = new BeldeViaParaSetFrm(wct);
                     BeldeViarfrm.Permission = per;
                     BeldeViarfrm.ShowDialog();
+                    BeldeViarfrm.Dispose();
                     _control = null;
                     break;
                 case "TM0602":
                     EastRiverCardConfigFrm BeldeViaDFrm = new EastRiverCardConfigFrm(wct);
                     BeldeViaDFrm.Permission = per;
                     BeldeViaDFrm.ShowDialog();
+                    BeldeViaDFrm.Dispose();
                     _control = null;
                     break;
                case "TM0603":
@@ -65,6 +67,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     BeldeViaDeviceOpearateFrm BeldeViaefrm = new BeldeViaDeviceOpearateFrm(wct, per);
                     BeldeViaefrm.Permission = per;
                     BeldeViaefrm.ShowDialog();
+                    BeldeViaefrm.Dispose();
                     _control = null;
                     break;
                 case "TM0701":
@@ -74,6 +77,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     BeldeViaReadCardInfoFrm BeldeViafrm = new BeldeViaReadCardInfoFrm(wct);
                     BeldeViafrm.Permission = per;
                     BeldeViafrm.ShowDialog();
+                    BeldeViafrm.Dispose();
                     _control = null;
                     break;
                 default:

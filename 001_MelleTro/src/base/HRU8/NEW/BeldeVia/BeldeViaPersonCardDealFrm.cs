@@ -520,6 +520,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         {          
             _colset.SetDataViewColumn(ref dGview);
             string _deptAuth = this.Permission.GetDptAuthForOperate(this.WinContext.UserSession.Operator, false);
+            string queryFilter = filter;
             if (filter == "")
                 filter = " hr_hi_person.cDept_num in(" + _deptAuth + ")";
             else
@@ -546,7 +547,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     }
                 }
             }
-            filter = "";
+            filter = queryFilter;
             dGview.Refresh();
         }
 
@@ -1021,10 +1022,10 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                                         }
                                         else
                                         {
-                                            //退卡
-                                            if (currCardOperatInter.RecedeCard(card) != 0)
+                                            //重新发卡
+                                            if (currCardOperatInter.IssueCard(card) != 0)
                                             {
-                                                currCardOperatInter.RecedeCard(card);
+                                                currCardOperatInter.IssueCard(card);
                                             }
                                             m_strTemp = MngMultiLan.LoadFormat("U8.HR.TM.BeldeVia.BeldeViaPersonCardDealFrm.223", card.Name);
                                             MessageBoxEx.Show(m_strTemp);
@@ -1067,6 +1068,8 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 
         private void DptTrees_MouseClick(object sender, MouseEventArgs e)
         {
+            if (DptTrees.SelectedNode == null)
+                return;
             TreeViewEventArgs _e = new TreeViewEventArgs(DptTrees.SelectedNode);
             if (_e.Node.Parent == null)
             {

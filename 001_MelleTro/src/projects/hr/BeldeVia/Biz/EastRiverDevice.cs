@@ -142,9 +142,12 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
         {
 
             bool isSucceed = false;
-            IEntityManager em = GetEntityManager();
+            IDbSession session = GetDbSession();
+            IEntityManager em = GetEntityManager(session);
             try
             {
+                session.Open();
+                session.BeginTransaction();
                 foreach (hr_tm_device _entity in _datas)
                 {
                     if ((_entity.State == EntityState.New) || (_deviceNo.Contains(_entity.deviceno.Value.ToString()))) 
@@ -152,12 +155,18 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
                         em.Save(_entity);
                     }
                 }
+                session.Commit();
 
                 isSucceed = true;
             }
             catch
             {
+                session.Rollback();
                 isSucceed = false;
+            }
+            finally
+            {
+                session.Close();
             }
             return isSucceed;
         }

@@ -194,9 +194,12 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
         {
 
             bool isSucceed = false;
-            IEntityManager em = GetEntityManager();
+            IDbSession session = GetDbSession();
+            IEntityManager em = GetEntityManager(session);
             try
             {
+                session.Open();
+                session.BeginTransaction();
                 foreach (hr_hi_person _entity in _datas)
                 {
                     if ((_entity.State == EntityState.New) || (cPsn_numHash.Contains(_entity.cPsn_Num.Value.ToString()))) 
@@ -204,12 +207,18 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
                         em.Save(_entity);
                     }
                 }
+                session.Commit();
 
                 isSucceed = true;
             }
             catch
             {
+                session.Rollback();
                 isSucceed = false;
+            }
+            finally
+            {
+                session.Close();
             }
             return isSucceed;
         }
@@ -286,7 +295,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             }
             catch
             {
-                return null;
+                throw;
             }
         }
         #endregion
@@ -342,6 +351,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             catch
             {
                 session.Rollback();
+                throw;
             }
             finally
             {

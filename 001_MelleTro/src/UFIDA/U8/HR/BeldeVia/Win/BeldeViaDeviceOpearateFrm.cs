@@ -33,9 +33,9 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             //只显示连接方式为U盘的设备，以及网络计算机为本机的COM口连接设备
             string strWhere = " connectType='1' or (connectType='0' and isnull(computerid,'') ='"+EastRiverLocalPara.LocalMacAddress.ToString().Trim().Replace("'", "''")+"') ";
             Devices = _Device.GetDatas(strWhere, 1000, 1);
+            dGview.Rows.Clear();
             if(Devices!=null&&Devices.Count>0)
             {
-                dGview.Rows.Clear();
                 dGview.Rows.Add(Devices.Count);
                 for(int i=0;i<Devices.Count;i++)
                 {
@@ -118,6 +118,11 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 {
                     m_strTemp = global::U8.HR.PR.MultiLan.MngMultiLan.LoadID("U8.HR.TM.BeldeVia.BeldeViaDeviceOpearateFrm.289");
                     MessageBoxEx.Show(m_strTemp);
+                    //释放锁
+                    if (!Permission.Realease("TM060410"))
+                    {
+                        MessageBoxEx.Show(Permission.Err);
+                    }
                 }
                 Console.Beep();
 
@@ -296,7 +301,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                         BeldeViaDeviceMarkFrm deviceMarkFrm = new BeldeViaDeviceMarkFrm(this.WinContext){};
                         if (deviceMarkFrm.ShowDialog() == DialogResult.OK)
                         {
-                            char mark = (deviceMarkFrm.tbMark.Text??"0").ToCharArray()[0];
+                            char mark = (deviceMarkFrm.tbMark.Text + "0")[0];
                             if (Dilist.SetMark(mark) == 0)
                             {
                                 m_strTemp = global::U8.HR.PR.MultiLan.MngMultiLan.LoadID("U8.HR.TM.BeldeVia.BeldeViaDeviceOpearateFrm.296");
@@ -313,6 +318,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                             m_strTemp = global::U8.HR.PR.MultiLan.MngMultiLan.LoadID("U8.HR.TM.BeldeVia.BeldeViaDeviceOpearateFrm.298");
                             dGview.SelectedRows[i].Cells["operateResult"].Value = m_strTemp;
                         }
+                        deviceMarkFrm.Dispose();
                         Console.Beep();
                         Application.DoEvents();
                     }
@@ -529,6 +535,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             {
                 EastRiverRegWhiteCard beldeViaRegWhiteCard = new EastRiverRegWhiteCard(_currPermission);
                 beldeViaRegWhiteCard.ShowDialog();
+                beldeViaRegWhiteCard.Dispose();
 
                 Console.Beep();
                 Application.DoEvents();
