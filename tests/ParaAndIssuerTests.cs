@@ -55,7 +55,7 @@ namespace Tests
 
             // the sealed date cannot be read: the start fails rather than take every period as open
             Ui.Db.Exec("alter table hr_tm_period rename to hr_tm_period_gone");
-            Assert.ThrowsAny<System.Exception>(() => Ui.Start("TM0602"));
+            Assert.ThrowsAny<System.Exception>(() => Ui.Start("TM0603"));
 
             // nothing set yet: the kit's defaults, and no menu but TM0601 opens
             Ui.Fresh();
