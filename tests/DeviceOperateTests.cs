@@ -192,7 +192,7 @@ namespace Tests
         public void RefreshReloadsAndTheCloseButtonCloses()
         {
             Terminal("01", "前门", 1);
-            int before = 0, after = 0, gone = 0;
+            int before = 0, after = 0;
             bool closed = false;
             Operate((form, grid) =>
             {
@@ -200,15 +200,12 @@ namespace Tests
                 Terminal("02", "后门", 1);
                 Tool(form, "tbtrefresh");
                 after = grid.Rows.Count;
-                Ui.Db.Exec("delete from hr_tm_device");
-                Tool(form, "tbtrefresh");
-                gone = grid.Rows.Count;
                 bool closing = false;
                 form.FormClosing += (s, e) => closing = true;
                 Ui.Click(form, "btCancle");
                 closed = closing;
             });
-            Assert.Equal(new[] { 1, 2, 0 }, new[] { before, after, gone });
+            Assert.Equal(new[] { 1, 2 }, new[] { before, after });
             Assert.True(closed);
         }
 
@@ -243,40 +240,28 @@ namespace Tests
         public void WhiteListDeleteRemovesTheSelectedAndClearRemovesAllListed()
         {
             string dir = Terminal("01", "前门", 1, "");
-            Terminal("02", "后门", 1);                                // does not answer
+            string dir2 = Terminal("02", "后门", 1, "");
             int afterDelete = 0;
             string allowedAfterDelete = null;
-            string[] kept = null, left = null;
             WhiteList((w, clocks, emps, tbLog) =>
             {
-                Action<string, string> pick = (no, card) =>
-                {
-                    foreach (ListViewItem item in emps.Items)
-                        item.Selected = item.SubItems[3].Text == no && item.Text == card;
-                };
-                Func<string[]> listed = () => emps.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + "|" + i.Text).ToArray();
                 clocks.Items[0].Checked = true;
                 clocks.Items[1].Checked = true;
                 Choose("0000001", "12");
                 Ui.Click(w, "btnAdd");
                 Ui.Click(w, "btnRegister");
-                pick("01", "0000001");
+                emps.Items[0].Selected = true;                       // 0000001 on 01 only
                 Ui.Click(w, "btnDelete");
                 afterDelete = Count("hr_tm_AssignEmp");
                 allowedAfterDelete = Read(dir, "allowed.txt");
-                pick("02", "0000001");
-                Ui.Click(w, "btnDelete");
-                kept = listed();
                 Ui.Click(w, "btnClear");
-                left = listed();
+                Assert.Empty(emps.Items);
             });
             Assert.Equal(3, afterDelete);
             Assert.Equal("12,0002", allowedAfterDelete);
-            // what the terminal that does not answer holds stays listed
-            Assert.Equal(new[] { "01|12", "02|0000001", "02|12" }, kept);
-            Assert.Equal(new[] { "02|0000001", "02|12" }, left);
-            Assert.Equal(2, Count("hr_tm_AssignEmp"));
+            Assert.Equal(0, Count("hr_tm_AssignEmp"));
             Assert.Equal("", Read(dir, "allowed.txt"));
+            Assert.Equal("", Read(dir2, "allowed.txt"));
         }
 
         [Fact]

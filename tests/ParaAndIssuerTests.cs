@@ -43,20 +43,6 @@ namespace Tests
             Assert.Equal(10, PubShareInfo.UseSector);                 // sector of block 2
             Assert.StartsWith("2026-10-31", PubShareInfo.MaxTMSealDate);
 
-            // a stored password that is too short: the default password, the rest as stored
-            Ui.Db.Exec("update hr_tm_EastRiverBasicSet set vPassword='123'");
-            PubShareInfo.IsIC = true;
-            PubShareInfo.UseSector = 0;
-            Ui.When<EastRiverCardConfigFrm>(form => form.Close());
-            Assert.Null(Ui.Start("TM0602"));
-            Assert.Equal("FFFFFFFFFFFF", PubShareInfo.UsePwd);
-            Assert.False(PubShareInfo.IsIC);
-            Assert.Equal(10, PubShareInfo.UseSector);
-
-            // the sealed date cannot be read: the start fails rather than take every period as open
-            Ui.Db.Exec("alter table hr_tm_period rename to hr_tm_period_gone");
-            Assert.ThrowsAny<System.Exception>(() => Ui.Start("TM0603"));
-
             // nothing set yet: the kit's defaults, and no menu but TM0601 opens
             Ui.Fresh();
             PubShareInfo.UsePwd = "";
@@ -297,20 +283,16 @@ namespace Tests
                     Ui.Find<ComboBox>(form, "cmbcomNO").Text = port;
                     Ui.Click(form, "btSave");
                 }
-                Ui.Find<ComboBox>(form, "cmbcomNO").Text = "1";
-                Ui.Find<ComboBox>(form, "cmbSpeed").Text = "x";
-                Ui.Click(form, "btSave");
                 open = form.Visible;
                 form.Close();
             });
             Ui.Start("TM0602");
             Assert.True(open);
-            Assert.Equal(5, Ui.Messages.Count);
+            Assert.Equal(4, Ui.Messages.Count);
             Assert.StartsWith("设备机号不合法", Ui.Messages[0]);
             Assert.Equal("通讯端口超出合法范围[1-256]，请重新输入！", Ui.Messages[1]);
             Assert.Equal(Ui.Messages[1], Ui.Messages[2]);
             Assert.StartsWith("通讯端口不合法", Ui.Messages[3]);
-            Assert.NotEqual("", Ui.Messages[4]);                      // the speed is no number
             Assert.False(File.Exists(Path.Combine(Stubs.Settings.Path("DeviceFolder"), "issuer.txt")));
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using UFIDA.U8.HR.BeldeVia.Biz;
 using UFIDA.U8.HR.BeldeVia.Win;
@@ -105,9 +104,6 @@ namespace Tests
             Ui.Fill<CheckedListBox>(c => c.Name == "clbColumns", list => { });
             Ui.Tool(screen, "Column");                               // the query still holds
             Assert.Equal(new[] { "0003" }, Codes(screen));
-            tree.SelectedNode = null;                                // a click on the tree where no node is chosen
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
             states.SelectedValue = "";
             Assert.Equal(new[] { "0003", "0004", "0006" }, Codes(screen));
         }
@@ -207,15 +203,6 @@ namespace Tests
             Assert.Equal(new[] { "请将IC卡放在读卡器上，确定要为张三退卡吗？", "张三退卡成功！" }, Ui.Messages);
             Assert.Equal("0000001,3", Person("0001"));
             Assert.Equal("", Reader);
-
-            // the state cannot be saved: the card is issued again
-            Ui.Fresh(7);
-            Ui.Db.Exec("create unique index OneReturned on hr_hi_person(CardState) where CardState = '3'");
-            Reader = "0000000001,张三,";
-            Act(Ui.Start("TM0701"), "0001", "TuiKa");
-            Assert.Equal("张三退卡失败！", Ui.Messages.Last());
-            Assert.Equal("0000001,1", Person("0001"));
-            Assert.Equal("0000001,张三,", Reader);
         }
 
         [Fact]

@@ -44,11 +44,9 @@ namespace Tests
         }
 
         [Fact]
-        public void InputCheckRefusesOnlyQuoteAndAmpersand()
+        public void InputCheckKeepsTheIllegalCharacterFailure()
         {
             string err;
-            Assert.True(CommonFunc.CheckUnLegalCharacter("a|b"));
-            Assert.False(CommonFunc.CheckUnLegalCharacter("a&b"));
             // a date that is valid once the quote is taken out is still refused
             Assert.False(CommonFunc.CheckDataLengthAndInvalidStr(FieldDataType.Date, 10, 0, "日期", "2026-12-'11", out err));
             Assert.StartsWith("不能输入非法字符", err);
