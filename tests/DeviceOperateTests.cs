@@ -3,7 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using U8BeldeVia.Forms;
+using U8EastRiver.Forms;
 using UFIDA.U8.HR.BeldeVia.Win;
 using Xunit;
 

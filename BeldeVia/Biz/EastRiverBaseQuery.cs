@@ -157,26 +157,26 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             if (em.GetICPassword(ref isIC, ref clientCode, ref kuai, ref pswd, ref oldPswd))
             {
                 if (pswd != null && pswd.Length == 12)
-                    U8BeldeVia.Commshare.PubShareInfo.UsePwd = pswd.Substring(0, 12);
+                    U8EastRiver.Commshare.PubShareInfo.UsePwd = pswd.Substring(0, 12);
                 else
-                    U8BeldeVia.Commshare.PubShareInfo.UsePwd = "FFFFFFFFFFFF";
-                U8BeldeVia.Commshare.PubShareInfo.UseSector = kuai * 4 + 2;
+                    U8EastRiver.Commshare.PubShareInfo.UsePwd = "FFFFFFFFFFFF";
+                U8EastRiver.Commshare.PubShareInfo.UseSector = kuai * 4 + 2;
 
                 if (pswd != null && oldPswd.Length == 12)
-                    U8BeldeVia.Commshare.PubShareInfo.OldPwd = oldPswd.Substring(0, 12);
+                    U8EastRiver.Commshare.PubShareInfo.OldPwd = oldPswd.Substring(0, 12);
                 else
                 {
-                    U8BeldeVia.Commshare.PubShareInfo.OldPwd = "FFFFFFFFFFFF";
+                    U8EastRiver.Commshare.PubShareInfo.OldPwd = "FFFFFFFFFFFF";
                 }
-                U8BeldeVia.Commshare.PubShareInfo.IsIC = !isIC;
+                U8EastRiver.Commshare.PubShareInfo.IsIC = !isIC;
             }
             else
             {
                 em.SaveICPassword(true, clientCode, kuai, "FFFFFFFFFFFF");
-                U8BeldeVia.Commshare.PubShareInfo.IsIC = true;
-                U8BeldeVia.Commshare.PubShareInfo.UsePwd = "FFFFFFFFFFFF";//密码A
-                U8BeldeVia.Commshare.PubShareInfo.OldPwd = "FFFFFFFFFFFF";//密码A_Old
-                U8BeldeVia.Commshare.PubShareInfo.UseSector = 4 * 1 + 2;
+                U8EastRiver.Commshare.PubShareInfo.IsIC = true;
+                U8EastRiver.Commshare.PubShareInfo.UsePwd = "FFFFFFFFFFFF";//密码A
+                U8EastRiver.Commshare.PubShareInfo.OldPwd = "FFFFFFFFFFFF";//密码A_Old
+                U8EastRiver.Commshare.PubShareInfo.UseSector = 4 * 1 + 2;
             }
         }
 
@@ -214,7 +214,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
         public static void IniMaxTMSealDate(UserSession session)
         {
             EastRiverBaseQuery em = new EastRiverBaseQuery(session);
-            U8BeldeVia.Commshare.PubShareInfo.MaxTMSealDate = em.GetMaxTMSealDate();
+            U8EastRiver.Commshare.PubShareInfo.MaxTMSealDate = em.GetMaxTMSealDate();
         }
 
         public void SetCardNoLen(int CardNoLen)

@@ -4,7 +4,7 @@ using UFIDA.U8.HR.Framework.Biz;
 using UFIDA.U8.HR.Framework.Entity;
 using UFIDA.U8.HR.Framework.EM;
 using UFIDA.U8.HR.Framework.DbAccess;
-using U8BeldeVia.DLLinterface;
+using U8EastRiver.DLLinterface;
 
 namespace UFIDA.U8.HR.BeldeVia.Biz
 {
@@ -28,7 +28,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
         }
         #endregion
 
-        public static U8BeldeVia.DLLinterface.DeviceOperateInterface GetDeviceFromHr_TM_Device(hr_tm_device _hrDevice)
+        public static U8EastRiver.DLLinterface.DeviceOperateInterface GetDeviceFromHr_TM_Device(hr_tm_device _hrDevice)
         {
             int comSpeed = (_hrDevice.comspeed.Value == null ? 9600 : int.Parse(_hrDevice.comspeed.Value.ToString()));
             int comPort = (_hrDevice.comport.Value == null ? 1 : int.Parse(_hrDevice.comport.Value.ToString()));
@@ -38,7 +38,7 @@ namespace UFIDA.U8.HR.BeldeVia.Biz
             int ipPort = (_hrDevice.ipport.Value == null ? 0 : int.Parse(_hrDevice.ipport .Value.ToString()));
             bool isUsbConnect = int.Parse(_hrDevice.connectType.Value == null ? "0" : _hrDevice.connectType.Value.ToString()) == 0;
 
-            U8BeldeVia.DLLinterface.DeviceOperateInterface device = U8BeldeVia.DLLinterface.GetDeviceClass.GetDeviceClassByModel(deviceCode, deviceModel, isUsbConnect, comPort, comSpeed, ipAdress, ipPort);
+            U8EastRiver.DLLinterface.DeviceOperateInterface device = U8EastRiver.DLLinterface.GetDeviceClass.GetDeviceClassByModel(deviceCode, deviceModel, isUsbConnect, comPort, comSpeed, ipAdress, ipPort);
             
             return device;
         }

@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
-using U8BeldeVia.RfidSystem.CardClass;
+using U8EastRiver.RfidSystem.CardClass;
 using UFIDA.U8.HR.BeldeVia.Biz;
 using UFIDA.U8.HR.Framework.Entity;
 using UFIDA.U8.HR.Framework.EM;
 using UFIDA.U8.HR.Win.Common;
-using U8BeldeVia.DLLinterface;
+using U8EastRiver.DLLinterface;
 using U8.HR.PR.MultiLan;
-using U8BeldeVia.Commshare;
+using U8EastRiver.Commshare;
 
 
 namespace UFIDA.U8.HR.BeldeVia.Win

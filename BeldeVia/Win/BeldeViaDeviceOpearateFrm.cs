@@ -13,7 +13,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 {
     public partial class BeldeViaDeviceOpearateFrm : BaseForm
     {
-        private  List<U8BeldeVia.DLLinterface.DeviceOperateInterface> currDeviceList = new List<U8BeldeVia.DLLinterface.DeviceOperateInterface>(); //当前所选设备列表
+        private  List<U8EastRiver.DLLinterface.DeviceOperateInterface> currDeviceList = new List<U8EastRiver.DLLinterface.DeviceOperateInterface>(); //当前所选设备列表
         private Permission _currPermission;
         private EastRiverDevice _Device;
         ArrayList Devices;
@@ -74,7 +74,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     return;
                 }
             }
-            U8BeldeVia.Commshare.PubShareInfo.SqlLinkInfo = this.WinContext.UserSession.ConnectionString; //链接信息，采用共享信息采集
+            U8EastRiver.Commshare.PubShareInfo.SqlLinkInfo = this.WinContext.UserSession.ConnectionString; //链接信息，采用共享信息采集
 
             if (iRow <= 0)
             {
@@ -94,7 +94,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 for (int i = 0; i < iRow; i++)
                 {
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
+                    U8EastRiver.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
                     if (Dilist != null)
                     {
                         currDeviceList.Add(Dilist);
@@ -105,11 +105,11 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 if (currDeviceList.Count > 0)
                 {
                     int currStreamCount = 1;
-                    U8BeldeVia.Forms.FrmProcess _monitor = new U8BeldeVia.Forms.FrmProcess();
+                    U8EastRiver.Forms.FrmProcess _monitor = new U8EastRiver.Forms.FrmProcess();
                     if (currStreamCount > 0)
                     {
                         _monitor.Show(this);
-                        U8BeldeVia.DLLinterface.CllRecordThread temp = new U8BeldeVia.DLLinterface.CllRecordThread(currDeviceList, ref _monitor);
+                        U8EastRiver.DLLinterface.CllRecordThread temp = new U8EastRiver.DLLinterface.CllRecordThread(currDeviceList, ref _monitor);
                         temp._currPermission = this.Permission;
                         temp.RunCollect();
                     }
@@ -165,7 +165,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 for (int i = 0; i < iRow; i++)
                 {
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
+                    U8EastRiver.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
                     if (Dilist != null)
                     {
                         m_strTemp = global::U8.HR.PR.MultiLan.MngMultiLan.LoadID("U8.HR.TM.BeldeVia.BeldeViaDeviceOpearateFrm.290");
@@ -227,7 +227,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 {
                     
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
+                    U8EastRiver.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
 
                     if (Dilist != null)
                     {
@@ -292,7 +292,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 {
                     
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
+                    U8EastRiver.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
 
                     if (Dilist != null)
                     {
@@ -356,7 +356,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 for (int i = 0; i < iRow; i++)
                 {
                     hr_tm_device C = _Device.GetDevice(dGview.SelectedRows[i].Cells["deviceno"].Value.ToString());
-                    U8BeldeVia.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
+                    U8EastRiver.DLLinterface.DeviceOperateInterface Dilist = EastRiverDevice.GetDeviceFromHr_TM_Device(C);
 
                     if (Dilist != null)
                     {
@@ -395,7 +395,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         {
             string [] directoryFiles;
             
-            directoryFiles = Directory.GetFiles(U8BeldeVia.Commshare.PubShareInfo.AttendDirectory, U8BeldeVia.Commshare.PubShareInfo.AttendFilename + "*.TXT");
+            directoryFiles = Directory.GetFiles(U8EastRiver.Commshare.PubShareInfo.AttendDirectory, U8EastRiver.Commshare.PubShareInfo.AttendFilename + "*.TXT");
             List<String> legalFileList = new List<string>();
             legalFileList.Clear();
             foreach (string legalFile in directoryFiles)
@@ -404,11 +404,11 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             }
             if (directoryFiles.Length > 0)
             {
-                U8BeldeVia.Forms.FrmProcess processFrm = new U8BeldeVia.Forms.FrmProcess();
-                U8BeldeVia.Commshare.PubShareInfo.SqlLinkInfo = this.WinContext.UserSession.ConnectionString;
+                U8EastRiver.Forms.FrmProcess processFrm = new U8EastRiver.Forms.FrmProcess();
+                U8EastRiver.Commshare.PubShareInfo.SqlLinkInfo = this.WinContext.UserSession.ConnectionString;
                 processFrm.Show();
-                U8BeldeVia.RfidSystem.WorkFlow.RecordToDataBase insertData =
-                    new U8BeldeVia.RfidSystem.WorkFlow.RecordToDataBase(ref processFrm, legalFileList);
+                U8EastRiver.RfidSystem.WorkFlow.RecordToDataBase insertData =
+                    new U8EastRiver.RfidSystem.WorkFlow.RecordToDataBase(ref processFrm, legalFileList);
                 insertData.RunDealData();
             }
             else

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using U8BeldeVia.DLLinterface;
+using U8EastRiver.DLLinterface;
 using UFIDA.U8.HR.Framework;
 using UFIDA.U8.HR.Framework.Biz;
 using UFIDA.U8.HR.Framework.Entity;
@@ -611,11 +611,11 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                                 {
                                     continue;
                                 }
-                                U8BeldeVia.RfidSystem.CardClass.Card card = new U8BeldeVia.RfidSystem.CardClass.Card();
+                                U8EastRiver.RfidSystem.CardClass.Card card = new U8EastRiver.RfidSystem.CardClass.Card();
                                 card.Cardno = p.vCardNo.Value.ToString();
                                 card.Name = p.cPsn_Name.Value.ToString();
                                 card.Overpwd = "123456";
-                                if (U8BeldeVia.Commshare.PubShareInfo.IsIC)
+                                if (U8EastRiver.Commshare.PubShareInfo.IsIC)
                                 {
                                     m_strTemp = MngMultiLan.LoadFormat("U8.HR.TM.BeldeVia.BeldeViaPersonCardDealFrm.193", card.Name);
                                     DialogResult r = MessageBoxEx.Show( m_strTemp, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -721,7 +721,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                             }
                             else
                             {
-                                U8BeldeVia.RfidSystem.CardClass.Card card = new U8BeldeVia.RfidSystem.CardClass.Card();
+                                U8EastRiver.RfidSystem.CardClass.Card card = new U8EastRiver.RfidSystem.CardClass.Card();
                                 card.Cardno = p.vCardNo.Text;
                                 card.Name = p.cPsn_Name.Text;
                                 card.Overpwd = "123456";
@@ -789,7 +789,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                             }
                             else
                             {
-                                U8BeldeVia.RfidSystem.CardClass.Card card = new U8BeldeVia.RfidSystem.CardClass.Card();
+                                U8EastRiver.RfidSystem.CardClass.Card card = new U8EastRiver.RfidSystem.CardClass.Card();
                                 card.Cardno = p.vCardNo.Text;
                                 card.Name = p.cPsn_Name.Text;
                                 card.Overpwd = "123456";
@@ -855,7 +855,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                                 String oldCardNo = "";
                                 try
                                 {
-                                    oldCardNo = String.Format(U8BeldeVia.Commshare.PubShareInfo.CardFormat, int.Parse(p.vCardNo.Value.ToString()));
+                                    oldCardNo = String.Format(U8EastRiver.Commshare.PubShareInfo.CardFormat, int.Parse(p.vCardNo.Value.ToString()));
                                 }
                                 catch (System.Exception)
                                 {
@@ -864,7 +864,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                                     continue;
                                 }
 
-                                U8BeldeVia.RfidSystem.CardClass.Card card = new U8BeldeVia.RfidSystem.CardClass.Card();
+                                U8EastRiver.RfidSystem.CardClass.Card card = new U8EastRiver.RfidSystem.CardClass.Card();
 
                                 card.Cardno = _person.GetNextCardNO();
                                 p.vCardNo.Value = card.Cardno;
@@ -891,7 +891,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 
                                 card.Name = p.cPsn_Name.Value.ToString();
                                 card.Overpwd = "123456";
-                                if (U8BeldeVia.Commshare.PubShareInfo.IsIC)
+                                if (U8EastRiver.Commshare.PubShareInfo.IsIC)
                                 {
                                     m_strTemp = MngMultiLan.LoadFormat("U8.HR.TM.BeldeVia.BeldeViaPersonCardDealFrm.214", card.Name);
                                     DialogResult r = MessageBoxEx.Show(m_strTemp, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -995,12 +995,12 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                             }
                             else
                             {
-                                U8BeldeVia.RfidSystem.CardClass.Card card = new U8BeldeVia.RfidSystem.CardClass.Card();
+                                U8EastRiver.RfidSystem.CardClass.Card card = new U8EastRiver.RfidSystem.CardClass.Card();
                                 card.Cardno = p.vCardNo.Value.ToString();
                                 card.Name = p.cPsn_Name.Value.ToString();
                                 card.Overpwd = "123456";
                                 String strTemp = card.Name;
-                                if (U8BeldeVia.Commshare.PubShareInfo.IsIC)
+                                if (U8EastRiver.Commshare.PubShareInfo.IsIC)
                                 {
                                     m_strTemp = MngMultiLan.LoadFormat("U8.HR.TM.BeldeVia.BeldeViaPersonCardDealFrm.221", card.Name);
                                     DialogResult r = MessageBoxEx.Show(m_strTemp, MessageBoxButtons.YesNo, MessageBoxIcon.Question);

@@ -283,15 +283,15 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             tbDepartment.Text = "";
             tbJobNumber.Text = "";
 
-            U8BeldeVia.RfidSystem.CardClass.Card cardInfo = new U8BeldeVia.RfidSystem.CardClass.Card();
-            U8BeldeVia.DLLinterface.CardOperateInterFace cardClassHandle = U8BeldeVia.DLLinterface.GetDeviceClass.GetCardClassByParam();
+            U8EastRiver.RfidSystem.CardClass.Card cardInfo = new U8EastRiver.RfidSystem.CardClass.Card();
+            U8EastRiver.DLLinterface.CardOperateInterFace cardClassHandle = U8EastRiver.DLLinterface.GetDeviceClass.GetCardClassByParam();
             lbResult.Text = "";
             lbResult.Invalidate();
             if (cardClassHandle.ReadCard(ref cardInfo) == 0)
             {
                 if (cardInfo != null)
                 {
-                    if (U8BeldeVia.Commshare.PubShareInfo.IsIC && uint.Parse(cardInfo.Cardno.ToString().Trim()) == 0)//为了兼容不同的CPU卡
+                    if (U8EastRiver.Commshare.PubShareInfo.IsIC && uint.Parse(cardInfo.Cardno.ToString().Trim()) == 0)//为了兼容不同的CPU卡
                     {
                         m_strTemp = MngMultiLan.LoadID("U8.HR.TM.BeldeVia.BeldeViaReadCardInfoFrm.224");
                         MessageBoxEx.Show(m_strTemp); //"读卡器连接错误，请重新读卡或连接读卡器！"
@@ -313,7 +313,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 
         }
         //显示卡资料
-        private void ShowCardInfo(U8BeldeVia.RfidSystem.CardClass.Card cardInfo)
+        private void ShowCardInfo(U8EastRiver.RfidSystem.CardClass.Card cardInfo)
         {
             hr_hi_person person = _person.GetPersonByCardNo(cardInfo.Cardno);
 
@@ -327,7 +327,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 tbDepartment.Text = person.cDept_num.Value == null || person.cDept_num.Value.ToString() == "" ? m_strTemp : person.cDept_num.Text.ToString();
                 tbJobNumber.Text = person["Jobnumber"].Value == null || person["jobnumber"].Value.ToString() == "" ? m_strTemp : person["jobnumber"].Text.ToString();
             }
-            if (U8BeldeVia.Commshare.PubShareInfo.IsIC)//如果是IC卡系统，则判断读卡出来的姓名是否在HR系统中存在
+            if (U8EastRiver.Commshare.PubShareInfo.IsIC)//如果是IC卡系统，则判断读卡出来的姓名是否在HR系统中存在
             {
                 if (person != null && tbName.Text.Trim() != "" && tbSysName.Text.Trim() == tbName.Text.Trim())
                 {
@@ -410,7 +410,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         private void BeldeViaReadCardInfoFrm_Load(object sender, EventArgs e)
         {
             iniRes();
-            if (U8BeldeVia.Commshare.PubShareInfo.IsIC)
+            if (U8EastRiver.Commshare.PubShareInfo.IsIC)
             {
                 label3.Visible = true;
                 tbName.Visible = true;

@@ -9,7 +9,7 @@ using UFIDA.U8.HR.Framework.DbAccess;
 using UFIDA.U8.HR.Win.Common;
 using UFIDA.U8.Portal.Framework;
 using U8.HR.PR.MultiLan;
-using Commshare = U8BeldeVia.Commshare;
+using Commshare = U8EastRiver.Commshare;
 
 
 namespace UFIDA.U8.HR.BeldeVia.Win
@@ -353,7 +353,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         {
             Hashtable hashtableThread = new Hashtable();
             hashtableThread.Add(Commshare.PubShareInfo.IsIC ? "900" : "901", Commshare.PubShareInfo.IsIC ? "900" : "901");
-            U8BeldeVia.Forms.FrmSelectDevice frmSelectDi = new U8BeldeVia.Forms.FrmSelectDevice(hashtableThread, Commshare.PubShareInfo.IsIC ? "9600" : "38400", false);
+            U8EastRiver.Forms.FrmSelectDevice frmSelectDi = new U8EastRiver.Forms.FrmSelectDevice(hashtableThread, Commshare.PubShareInfo.IsIC ? "9600" : "38400", false);
             if (this.WinContext.UserSession.Language.ToUpper().Trim() == "ZH-TW")
             {
                 frmSelectDi.fileName = "HR_TM_zh-TW.chm";

@@ -7,7 +7,7 @@ using UFIDA.U8.HR.Framework.Entity;
 using UFIDA.U8.HR.Win.Common;
 using UFIDA.U8.HR.Framework.EM;
 using UFIDA.U8.HR.BeldeVia.Biz;
-using U8BeldeVia.DLLinterface;
+using U8EastRiver.DLLinterface;
 using UFIDA.U8.HR.Framework.DbAccess;
 using UFIDA.U8.HR.Framework.WinControls;
 using System.Management;

@@ -229,7 +229,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             ht.Add("880","880");
             ht.Add("889", "889");
             ht.Add("890", "890");
-            U8BeldeVia.Forms.FrmSelectDevice ild = new U8BeldeVia.Forms.FrmSelectDevice(ht, "9600", true);
+            U8EastRiver.Forms.FrmSelectDevice ild = new U8EastRiver.Forms.FrmSelectDevice(ht, "9600", true);
            
             if(base.WinContext.UserSession.Language.ToUpper().Trim() == "ZH-TW")
             {

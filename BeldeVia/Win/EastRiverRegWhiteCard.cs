@@ -8,9 +8,9 @@ namespace UFIDA.U8.HR.BeldeVia.Win
     using System.IO;
     using System.Windows.Forms;
     using global::U8.HR.PR.MultiLan;
-    using U8BeldeVia.RfidSystem;
-    using U8BeldeVia.RfidSystem.CardClass;
-    using U8BeldeVia.RfidSystem.DeviceClass;
+    using U8EastRiver.RfidSystem;
+    using U8EastRiver.RfidSystem.CardClass;
+    using U8EastRiver.RfidSystem.DeviceClass;
 
     using UFIDA.U8.HR.BeldeVia.Biz;
     using UFIDA.U8.HR.Framework.Biz;
@@ -183,7 +183,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 if (lvClocks.Items[s].Checked == true) {
 
                     hr_tm_device Device = (hr_tm_device)Devices[s];
-                    U8BeldeVia.RfidSystem.DeviceClass.Device U8Device = new U8BeldeVia.RfidSystem.DeviceClass.Device();
+                    U8EastRiver.RfidSystem.DeviceClass.Device U8Device = new U8EastRiver.RfidSystem.DeviceClass.Device();
 
                     U8Device.Deviceno = lvClocks.Items[s].Text;
                     U8Device.Devicemodel = lvClocks.Items[s].SubItems[2].Text;
@@ -301,7 +301,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 {
                     
                     hr_tm_device Device = (hr_tm_device)Devices[s];
-                    U8BeldeVia.RfidSystem.DeviceClass.Device U8Device = new U8BeldeVia.RfidSystem.DeviceClass.Device();
+                    U8EastRiver.RfidSystem.DeviceClass.Device U8Device = new U8EastRiver.RfidSystem.DeviceClass.Device();
 
                     U8Device.Deviceno = lvClocks.Items[s].Text;
                     U8Device.Devicemodel = lvClocks.Items[s].SubItems[2].Text;
@@ -381,7 +381,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     {
 
                         hr_tm_device Device = (hr_tm_device)Devices[s];
-                        U8BeldeVia.RfidSystem.DeviceClass.Device U8Device = new U8BeldeVia.RfidSystem.DeviceClass.Device();
+                        U8EastRiver.RfidSystem.DeviceClass.Device U8Device = new U8EastRiver.RfidSystem.DeviceClass.Device();
 
                         U8Device.Deviceno = lvClocks.Items[s].Text;
                         U8Device.Devicemodel = lvClocks.Items[s].SubItems[2].Text;
@@ -513,7 +513,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     {
 
                         hr_tm_device Device = (hr_tm_device)Devices[s];
-                        U8BeldeVia.RfidSystem.DeviceClass.Device U8Device = new U8BeldeVia.RfidSystem.DeviceClass.Device();
+                        U8EastRiver.RfidSystem.DeviceClass.Device U8Device = new U8EastRiver.RfidSystem.DeviceClass.Device();
 
                         U8Device.Deviceno = lvClocks.Items[s].Text;
                         U8Device.Devicemodel = lvClocks.Items[s].SubItems[2].Text;

@@ -1,6 +1,6 @@
-// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// Stand-in for the EastRiver device kit (U8EastRiver): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). A card as the card reader/issuer reads and writes it.
-namespace U8BeldeVia.RfidSystem.CardClass
+namespace U8EastRiver.RfidSystem.CardClass
 {
     public class Card
     {

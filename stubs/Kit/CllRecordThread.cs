@@ -1,14 +1,14 @@
-// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// Stand-in for the EastRiver device kit (U8EastRiver): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). Collects the punches stored in the terminals (records.txt) into the database.
 using System;
 using System.Collections.Generic;
 using System.IO;
-using U8BeldeVia.Commshare;
-using U8BeldeVia.Forms;
-using U8BeldeVia.RfidSystem.WorkFlow;
+using U8EastRiver.Commshare;
+using U8EastRiver.Forms;
+using U8EastRiver.RfidSystem.WorkFlow;
 using UFIDA.U8.HR.Framework.Biz;
 
-namespace U8BeldeVia.DLLinterface
+namespace U8EastRiver.DLLinterface
 {
     public class CllRecordThread
     {

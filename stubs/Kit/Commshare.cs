@@ -1,11 +1,11 @@
-// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// Stand-in for the EastRiver device kit (U8EastRiver): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). Shared settings of the kit, and the folder/file helpers of the simulator.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 
-namespace U8BeldeVia.Commshare
+namespace U8EastRiver.Commshare
 {
     public class IssueDevice
     {

@@ -1,13 +1,13 @@
-// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// Stand-in for the EastRiver device kit (U8EastRiver): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). The interfaces of the terminals and of the card reader/issuer, and their simulation.
 using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
-using U8BeldeVia.Commshare;
-using U8BeldeVia.RfidSystem.CardClass;
+using U8EastRiver.Commshare;
+using U8EastRiver.RfidSystem.CardClass;
 
-namespace U8BeldeVia.DLLinterface
+namespace U8EastRiver.DLLinterface
 {
     /// <summary>
     /// An attendance terminal; every method returns 0 for success, nonzero when the terminal does not answer

@@ -1,11 +1,11 @@
-// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// Stand-in for the EastRiver device kit (U8EastRiver): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). A terminal's white list of allowed cards (allowed.txt, lines cardno,empno).
 using System.Collections.Generic;
 using System.IO;
-using U8BeldeVia.Commshare;
-using U8BeldeVia.RfidSystem.CardClass;
+using U8EastRiver.Commshare;
+using U8EastRiver.RfidSystem.CardClass;
 
-namespace U8BeldeVia.RfidSystem.DeviceClass
+namespace U8EastRiver.RfidSystem.DeviceClass
 {
     public class Device
     {

@@ -1,9 +1,9 @@
-// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// Stand-in for the EastRiver device kit (U8EastRiver): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). The progress window of collecting and importing punches.
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace U8BeldeVia.Forms
+namespace U8EastRiver.Forms
 {
     public class FrmProcess : Form
     {

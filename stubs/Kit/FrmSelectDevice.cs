@@ -1,14 +1,14 @@
-// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// Stand-in for the EastRiver device kit (U8EastRiver): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). Searches the terminals that answer (their folders; model.txt, com.txt) and lets one be chosen.
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using U8BeldeVia.Commshare;
+using U8EastRiver.Commshare;
 using UFIDA.U8.HR.Win.Common;
 
-namespace U8BeldeVia.Forms
+namespace U8EastRiver.Forms
 {
     public class FrmSelectDevice : Form
     {

@@ -1,13 +1,13 @@
-// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// Stand-in for the EastRiver device kit (U8EastRiver): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). Where the collected punches go: the table hr_tm_OriginalCardRecord.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using U8BeldeVia.Commshare;
-using U8BeldeVia.Forms;
+using U8EastRiver.Commshare;
+using U8EastRiver.Forms;
 using UFIDA.U8.HR.Framework.DbAccess;
 
-namespace U8BeldeVia.RfidSystem.WorkFlow
+namespace U8EastRiver.RfidSystem.WorkFlow
 {
     internal class PunchTable
     {

@@ -1,12 +1,12 @@
-// Stand-in for the EastRiver device kit (U8BeldeVia): a simulator whose hardware is files in a folder
+// Stand-in for the EastRiver device kit (U8EastRiver): a simulator whose hardware is files in a folder
 // (Stubs.Settings DeviceFolder). Imports TXT punch files (lines deviceno,cardno,yyyy-MM-dd HH:mm:ss) into the database.
 using System;
 using System.Collections.Generic;
 using System.IO;
-using U8BeldeVia.Commshare;
-using U8BeldeVia.Forms;
+using U8EastRiver.Commshare;
+using U8EastRiver.Forms;
 
-namespace U8BeldeVia.RfidSystem.WorkFlow
+namespace U8EastRiver.RfidSystem.WorkFlow
 {
     public class RecordToDataBase
     {
