@@ -241,7 +241,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         private void SetLayout()
         {
             EastRiverBaseQuery erBase = new EastRiverBaseQuery(base.WinContext.UserSession);
-            bool flag = !erBase.GetUseOneCard();
+            bool cardDealEnabled = !erBase.GetUseOneCard();
             this.VoucherActionExs[0].IsEnabled = true;
             this.VoucherActionExs[1].IsEnabled = true;
             this.VoucherActionExs[2].IsEnabled = true;
@@ -250,11 +250,11 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             this.VoucherActionExs[5].IsEnabled = true;
             this.VoucherActionExs[6].IsEnabled = true;
             this.VoucherActionExs[7].IsEnabled = true;
-            this.VoucherActionExs[8].IsEnabled = flag;
-            this.VoucherActionExs[9].IsEnabled = flag; ;
-            this.VoucherActionExs[10].IsEnabled = flag;
-            this.VoucherActionExs[11].IsEnabled = flag;
-            this.VoucherActionExs[12].IsEnabled = flag;
+            this.VoucherActionExs[8].IsEnabled = cardDealEnabled;
+            this.VoucherActionExs[9].IsEnabled = cardDealEnabled; ;
+            this.VoucherActionExs[10].IsEnabled = cardDealEnabled;
+            this.VoucherActionExs[11].IsEnabled = cardDealEnabled;
+            this.VoucherActionExs[12].IsEnabled = cardDealEnabled;
             this.VoucherActionExs[13].IsEnabled = true;
             RefreshToolBar();
         }

@@ -328,7 +328,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button1_Click(object sender, EventArgs e)
+        private void btModify_Click(object sender, EventArgs e)
         {
             //应用权限检查
             if (!this.Permission.Apply("TM060210"))
@@ -680,7 +680,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             this.btModify.TabIndex = 11;
             this.btModify.Text = "修改";
             this.btModify.UseVisualStyleBackColor = true;
-            this.btModify.Click += new System.EventHandler(this.button1_Click);
+            this.btModify.Click += new System.EventHandler(this.btModify_Click);
             // 
             // btSearch
             // 

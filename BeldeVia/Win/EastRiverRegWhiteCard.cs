@@ -106,14 +106,14 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             base.Dispose(disposing);
         }
 
-        private void button6_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
         }
 
 
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnAdd_Click(object sender, EventArgs e)
         {
             if (SelectClocksCount() <= 0)
             {
@@ -170,7 +170,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnRegister_Click(object sender, EventArgs e)
         {
             if (SelectClocksCount() <= 0)
             {
@@ -238,7 +238,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             return Count;
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
             reloadWhiteCard();
         }
@@ -501,7 +501,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             lvClocks.ItemChecked += this.lvClocks_ItemChecked;
         }
 
-        private void button2_Click_1(object sender, EventArgs e)
+        private void button2_Click(object sender, EventArgs e)
         {
 
             m_strTemp = MngMultiLan.LoadID("U8.HR.TM.EastRiver.Win.EastRiverRegWhiteCard.015");
@@ -762,7 +762,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             this.btnRegister.TabIndex = 3;
             this.btnRegister.Text = "下载名单(&R)";
             this.btnRegister.UseVisualStyleBackColor = true;
-            this.btnRegister.Click += new System.EventHandler(this.button1_Click);
+            this.btnRegister.Click += new System.EventHandler(this.btnRegister_Click);
             // 
             // btnAdd
             // 
@@ -772,7 +772,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             this.btnAdd.TabIndex = 4;
             this.btnAdd.Text = "添加";
             this.btnAdd.UseVisualStyleBackColor = true;
-            this.btnAdd.Click += new System.EventHandler(this.button2_Click);
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             // 
             // btnDelete
             // 
@@ -811,7 +811,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             this.btnClose.TabIndex = 9;
             this.btnClose.Text = "关闭";
             this.btnClose.UseVisualStyleBackColor = true;
-            this.btnClose.Click += new System.EventHandler(this.button6_Click);
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // btnSaveLog
             // 
@@ -850,7 +850,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             this.button1.TabIndex = 13;
             this.button1.Text = "刷新(&F)";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // cbSelectAll
             // 
@@ -875,7 +875,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             this.button2.TabIndex = 15;
             this.button2.Text = "初始化机具白名单(&I)";
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click_1);
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // EastRiverRegWhiteCard
             // 

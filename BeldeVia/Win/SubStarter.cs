@@ -46,17 +46,17 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             {
                 case "TM0601":
 
-                    BeldeViaParaSetFrm BeldeViarfrm = new BeldeViaParaSetFrm(wct);
-                    BeldeViarfrm.Permission = per;
-                    BeldeViarfrm.ShowDialog();
-                    BeldeViarfrm.Dispose();
+                    BeldeViaParaSetFrm paraSetFrm = new BeldeViaParaSetFrm(wct);
+                    paraSetFrm.Permission = per;
+                    paraSetFrm.ShowDialog();
+                    paraSetFrm.Dispose();
                     _control = null;
                     break;
                 case "TM0602":
-                    EastRiverCardConfigFrm BeldeViaDFrm = new EastRiverCardConfigFrm(wct);
-                    BeldeViaDFrm.Permission = per;
-                    BeldeViaDFrm.ShowDialog();
-                    BeldeViaDFrm.Dispose();
+                    EastRiverCardConfigFrm cardConfigFrm = new EastRiverCardConfigFrm(wct);
+                    cardConfigFrm.Permission = per;
+                    cardConfigFrm.ShowDialog();
+                    cardConfigFrm.Dispose();
                     _control = null;
                     break;
                case "TM0603":
@@ -64,20 +64,20 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                      
                     break;
                 case "TM0604":
-                    BeldeViaDeviceOpearateFrm BeldeViaefrm = new BeldeViaDeviceOpearateFrm(wct, per);
-                    BeldeViaefrm.Permission = per;
-                    BeldeViaefrm.ShowDialog();
-                    BeldeViaefrm.Dispose();
+                    BeldeViaDeviceOpearateFrm deviceOperateFrm = new BeldeViaDeviceOpearateFrm(wct, per);
+                    deviceOperateFrm.Permission = per;
+                    deviceOperateFrm.ShowDialog();
+                    deviceOperateFrm.Dispose();
                     _control = null;
                     break;
                 case "TM0701":
                     _control = new BeldeViaPersonCardDealFrm(wct);
                     break;
                 case "TM0702":
-                    BeldeViaReadCardInfoFrm BeldeViafrm = new BeldeViaReadCardInfoFrm(wct);
-                    BeldeViafrm.Permission = per;
-                    BeldeViafrm.ShowDialog();
-                    BeldeViafrm.Dispose();
+                    BeldeViaReadCardInfoFrm readCardInfoFrm = new BeldeViaReadCardInfoFrm(wct);
+                    readCardInfoFrm.Permission = per;
+                    readCardInfoFrm.ShowDialog();
+                    readCardInfoFrm.Dispose();
                     _control = null;
                     break;
                 default:
