@@ -135,7 +135,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                 tbName.Text = _currentPerson.cPsn_Name.Value == null ? m_strTemp : _currentPerson.cPsn_Name.Value.ToString();
                 tbNo.Text = _currentPerson.cPsn_Num.Value == null ? "0" : _currentPerson.cPsn_Num.Value.ToString();
 
-                tbjobnumber.Text = ((EntityManaged)_currentPerson)["jobnumber"].Value == null ? "" : ((EntityManaged)_currentPerson)["jobnumber"].Value.ToString();
+                tbjobnumber.Text = _currentPerson["jobnumber"].Value == null ? "" : _currentPerson["jobnumber"].Value.ToString();
 
                 this.Text = _title;
                 tbCard.Text = "";

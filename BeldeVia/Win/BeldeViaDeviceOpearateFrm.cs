@@ -31,7 +31,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         private void LoadData()
         {
             //只显示连接方式为U盘的设备，以及网络计算机为本机的COM口连接设备
-            string strWhere = " connectType='1' or (connectType='0' and isnull(computerid,'') ='"+EastRiverLocalPara.LocalMacAddress.ToString().Trim().Replace("'", "''")+"') ";
+            string strWhere = " connectType='1' or (connectType='0' and isnull(computerid,'') ='"+EastRiverLocalPara.LocalMacAddress.Trim().Replace("'", "''")+"') ";
             Devices = _Device.GetDatas(strWhere, 1000, 1);
             dGview.Rows.Clear();
             if(Devices!=null&&Devices.Count>0)
@@ -298,7 +298,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                     {
                         m_strTemp = global::U8.HR.PR.MultiLan.MngMultiLan.LoadID("U8.HR.TM.BeldeVia.BeldeViaDeviceOpearateFrm.295");
                         dGview.SelectedRows[i].Cells["operateResult"].Value = m_strTemp;
-                        BeldeViaDeviceMarkFrm deviceMarkFrm = new BeldeViaDeviceMarkFrm(this.WinContext){};
+                        BeldeViaDeviceMarkFrm deviceMarkFrm = new BeldeViaDeviceMarkFrm(this.WinContext);
                         if (deviceMarkFrm.ShowDialog() == DialogResult.OK)
                         {
                             char mark = (deviceMarkFrm.tbMark.Text + "0")[0];

@@ -213,7 +213,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             currentDevice.version.Value = 1d;//版本号必填
             currentDevice.Remark.Value = tbRemark.Text;
             currentDevice.Outtype.Value = 0;//出力方式默认值为0
-            currentDevice.ComputerID.Value = rdCom.Checked ? EastRiverLocalPara.LocalMacAddress.ToString().Trim() : "";//设备绑定计算机ID--串口设备绑定,网络设备不绑定
+            currentDevice.ComputerID.Value = rdCom.Checked ? EastRiverLocalPara.LocalMacAddress.Trim() : "";//设备绑定计算机ID--串口设备绑定,网络设备不绑定
             return currentDevice;
         }        
 

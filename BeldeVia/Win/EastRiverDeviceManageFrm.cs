@@ -355,7 +355,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
         {
             dGview.Rows.Clear();
             //限定取本机的设备
-            string strWhere = this.chkShowAll.Checked ? "" : " connectType='1' or (connectType='0' and isnull(computerid,'') ='" + EastRiverLocalPara.LocalMacAddress.ToString().Trim().Replace("'", "''") + "') ";
+            string strWhere = this.chkShowAll.Checked ? "" : " connectType='1' or (connectType='0' and isnull(computerid,'') ='" + EastRiverLocalPara.LocalMacAddress.Trim().Replace("'", "''") + "') ";
                 
             Devices = _Device.GetDatas(strWhere, 1000, 1);
             _colset.SetDataViewColumn(ref dGview);

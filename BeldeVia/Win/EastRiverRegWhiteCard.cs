@@ -68,7 +68,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
 
         private void LoadData()
         {
-            string wherestr = " connectType='1' or (connectType='0' and isnull(computerid,'') ='" + SqlText(EastRiverLocalPara.LocalMacAddress.ToString().Trim()) + "') ";
+            string wherestr = " connectType='1' or (connectType='0' and isnull(computerid,'') ='" + SqlText(EastRiverLocalPara.LocalMacAddress.Trim()) + "') ";
             Devices = this._Device.GetDatas(wherestr, 1000, 1);
             if (Devices != null && Devices.Count > 0)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using UFIDA.U8.HR.BeldeVia.Win;
 using UFIDA.U8.HR.Framework.Biz;
 using UFIDA.U8.HR.Win.Common;
 
