@@ -376,7 +376,7 @@ namespace UFIDA.U8.HR.BeldeVia.Win
                             dGview.Rows[i].Cells[_colset[j].cFld].Value = temp[_colset[j].cFld].Text;
                         if (_colset[j].cFld.ToLower() == "usemode".ToLower())
                         {
-                            dGview.Rows[i].Cells[_colset[j].cFld].Value = GetVersion(dGview.Rows[i].Cells[_colset[j].cFld].Value.ToString()); 
+                            dGview.Rows[i].Cells[_colset[j].cFld].Value = GetUseMode(dGview.Rows[i].Cells[_colset[j].cFld].Value.ToString()); 
                         }
                     }
                     if (temp.connectType.Value.ToString().Trim() == "0")
@@ -396,10 +396,10 @@ namespace UFIDA.U8.HR.BeldeVia.Win
             dGview.Refresh();
         }
 
-        private string GetVersion(string version)
+        private string GetUseMode(string usemodeName)
         {
             string usemode = "";
-            switch (version)
+            switch (usemodeName)
             {
                 case "发卡机器":
                     usemode = MngMultiLan.LoadID("U8.HR.TM.EastRiver.Win.EastRiverDeviceDialog.tbUse.Text.001"); 
