@@ -7,7 +7,7 @@ namespace UFIDA.U8.HR.COMMON.Log
     public class Log:IDisposable
     {
         private static readonly object _lock = new object();
-        private string _writelogfile = null;
+        private string _writelogfile;
         private StreamWriter _writer;
    
         public Log()
@@ -22,13 +22,10 @@ namespace UFIDA.U8.HR.COMMON.Log
 
         private void ConfigWriter(string path)
         {
-            if (_writelogfile == null)
-            {
-                if (File.Exists(path))
-                    _writelogfile = path;
-                else
-                    _writelogfile = "";
-            }
+            if (File.Exists(path))
+                _writelogfile = path;
+            else
+                _writelogfile = "";
             if (!string.IsNullOrEmpty(_writelogfile))
             {
                 _writer = new StreamWriter(_writelogfile, true); //打开文件用于写入
