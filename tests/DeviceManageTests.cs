@@ -257,6 +257,12 @@ namespace Tests
             Ui.Tool(screen, "Column");
             Assert.True(Grid(screen).Columns["devicename"].Visible);
             Assert.Equal("网络机", Grid(screen).Rows[1].Cells["devicename"].Value);
+            Ui.Fill<CheckedListBox>(c => true, c => c.SetItemChecked(c.Items.IndexOf(Grid(screen).Columns["deviceno"].HeaderText), false));
+            Ui.Tool(screen, "Column");
+            Select(screen, 1);
+            Ui.Agree = true;
+            Ui.Tool(screen, "Delete");
+            Assert.Null(Stored("0A", "deviceno"));
         }
 
         [Fact]

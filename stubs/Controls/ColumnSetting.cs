@@ -55,14 +55,15 @@ namespace UFIDA.U8.HR.TM.Win
             }
         }
 
+        // The callers run over every column of the layout, shown or hidden, in its order.
         public int ColCount
         {
-            get { return VisibleColumns.Count; }
+            get { return Columns == null ? 0 : Columns.Count; }
         }
 
         public clsCol this[int i]
         {
-            get { return VisibleColumns[i]; }
+            get { return Columns[i]; }
         }
 
         public void SetDataViewColumn(ref DataGridView grid)
